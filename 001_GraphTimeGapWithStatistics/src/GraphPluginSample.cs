@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using com.bridenia.iAG.Plugin;
 
 namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics
 {

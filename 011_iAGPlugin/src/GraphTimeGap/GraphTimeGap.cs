@@ -153,20 +153,20 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             initalizeGraph(this.pictureBoxGraph);
         }
 
-        public void Draw(IGraphPlugin.DrawStatus _drawStatus)
+        public void Draw(DrawStatus _drawStatus)
         {
             Draw(0,0,0,0,_drawStatus);
         }
         public void Draw(Int64 _dx256,Int64 _dy256,int _raCorrectTime,int _decCorrectTime)
         {
-            Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, IGraphPlugin.DrawStatus.EXPLAIN);
+            Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, DrawStatus.EXPLAIN);
          }
-        public void Draw(Int64 _dx256, Int64 _dy256, int _raCorrectTime, int _decCorrectTime,IGraphPlugin.DrawStatus _drawStatus)
+        public void Draw(Int64 _dx256, Int64 _dy256, int _raCorrectTime, int _decCorrectTime,DrawStatus _drawStatus)
         {
             Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, _dx256, _dy256, _drawStatus);
         }
         public void Draw(Int64 _dx256, Int64 _dy256, int _raCorrectTime, int _decCorrectTime,
-           Int64 _dx256Control, Int64 _dy256Control, IGraphPlugin.DrawStatus _drawStatus)
+           Int64 _dx256Control, Int64 _dy256Control, DrawStatus _drawStatus)
         {
 
             int wkX = (int)this.grsw.ElapsedMilliseconds / (125 * (2 << graphTimeFullScale)); // プロットX軸位置
@@ -174,7 +174,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             int panelMode = (wkX / 300 & 1);	// 左右パネル切替え。（2つあるグラフ描画パネル切替え）
 
             // 追尾不能時の処理
-            if (_drawStatus == IGraphPlugin.DrawStatus.LOST)
+            if (_drawStatus == DrawStatus.LOST)
             {
                 if (panelMode == 0)
                 {
@@ -197,7 +197,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             }
             else
             {
-                if ((_drawStatus == IGraphPlugin.DrawStatus.EXPLAIN))
+                if ((_drawStatus == DrawStatus.EXPLAIN))
                 {
                     penColor = gapPen;
                 }
