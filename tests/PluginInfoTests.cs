@@ -18,8 +18,8 @@ namespace iAG.Tests
 		[Fact]
 		public void FindsTheBuiltPluginsOfEachKind()
 		{
-			Assert.Equal(new[] { "GraphTimeGap.dll", "GraphTimeGapWithStatistics.dll" },
-				Names(PluginInfo.FindPlugins("\\plugin\\Graph", "Graph*.dll", typeof(IGraphPlugin))).Take(2));
+			Assert.Equal(new[] { "GraphTimeGap.dll", "GraphTimeGapWithScatterPlot.dll", "GraphTimeGapWithStatistics.dll" },
+				Names(PluginInfo.FindPlugins("\\plugin\\Graph", "Graph*.dll", typeof(IGraphPlugin))));
 			Assert.Equal(new[] { "ProcessingFilterKalmanFilter.dll", "ProcessingFilterMovingAverage.dll", "ProcessingFilterXDummy.dll" },
 				Names(PluginInfo.FindPlugins("\\plugin\\ProcessingFilter", "ProcessingFilter*.dll", typeof(IProcessingFilterPlugin))));
 			Assert.Contains("FocuserControlXDummy.dll",

@@ -63,6 +63,7 @@ namespace iAG.Tests
 		[Theory]
 		[InlineData("GraphTimeGapWithStatistics.dll")]
 		[InlineData("GraphTimeGap.dll")]
+		[InlineData("GraphTimeGapWithScatterPlot.dll")]
 		public void GraphDrawsAGapACorrectionAndALostStar(string dll)
 		{
 			IGraphPlugin g = TestHost.Load<IGraphPlugin>("Graph", dll);
