@@ -73,7 +73,7 @@ namespace com.bridenia.iAG.PluginManager
                     }
                     Directory.CreateDirectory(tmpDirectoryPath);
                     
-                    using (ZipFile zip1 = ZipFile.Read(zipFilePath, System.Text.Encoding.GetEncoding("shift_jis")))
+                    using (ZipFile zip1 = ZipFile.Read(zipFilePath, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift_jis") }))
                     {
                         foreach (ZipEntry entry in zip1)
                         {
@@ -422,7 +422,7 @@ namespace com.bridenia.iAG.PluginManager
         private static bool isInsideDirectory(string _path, string _baseDirectory)
         {
             string fullPath = Path.GetFullPath(_path);
-            string basePath = Path.GetFullPath(_baseDirectory).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(_baseDirectory).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
 
