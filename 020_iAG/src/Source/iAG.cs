@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using log4net;
 using log4net.Config;
-using com.bridenia.util;
-using com.belrarix;
 using com.bridenia.iAG.IO;
 using com.bridenia.iAG.Graph;
 using com.bridenia.iAG.ProcessingFilter;

@@ -2,69 +2,6 @@ namespace com.bridenia.iAG
 {
     partial class iAG_Form
     {
-        public const int TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE = 250;
-        public const int STAGE_CALIBRATION_FINAL_BR_CANCEL = 10;
-        public const int THRESHOLD_SPEED_GOTO_ORIGIN_IN_CALIBRATION = 64;
-
-        private System.Windows.Forms.Button buttonCamera;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel previewPanel;
-        private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button buttonCameraConfig;
-        private System.Windows.Forms.TrackBar trackBarThreshold;
-        private System.Windows.Forms.Label labelThresoldValue;
-        private System.Windows.Forms.Label labelTitleTrackThresholh;
-        private System.Windows.Forms.Button buttonGuide;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.CheckBox checkBoxRAReverse;
-        private System.Windows.Forms.CheckBox checkBoxDECReverse;
-        private System.Windows.Forms.Label labelmsec;
-        private System.Windows.Forms.Label labelStatus;
-        private System.Windows.Forms.Label labelMessage;
-        private System.Windows.Forms.Label labelReverse;
-        private System.Windows.Forms.Button buttonConfig;
-        private System.Windows.Forms.PictureBox pictureBoxGraph;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.Label labelAngleValue;
-        private System.Windows.Forms.Label labelAngle;
-        private System.Windows.Forms.Label labelRAPlusSpeed;
-        private System.Windows.Forms.Label labelRAMinusSpeed;
-        private System.Windows.Forms.Label labelDECPlusSpeed;
-        private System.Windows.Forms.Label labelDECMinusSpeed;
-        private System.Windows.Forms.Label labelRAPlusSpeedValue;
-        private System.Windows.Forms.Label labelRAMinusSpeedValue;
-        private System.Windows.Forms.Label labelDECPlusSpeedValue;
-        private System.Windows.Forms.Label labelDECMinusSpeedValue;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Label labelDeltaRAPixelValue;
-        private System.Windows.Forms.Label labelDeltaRAPixel;
-        private System.Windows.Forms.Label labelDeltaDECPixelValue;
-        private System.Windows.Forms.Label labelDeltaDECPixel;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.Button buttonCalibrationReset;
-        private System.Windows.Forms.Label labelGuideMode;
-        private System.Windows.Forms.ComboBox comboBoxGuideMode;
-        private System.Windows.Forms.GroupBox groupBoxSpeed;
-        private System.Windows.Forms.Label labelCorrectRatioValue;
-        private System.Windows.Forms.Label labelCorrectRatio;
-        private System.Windows.Forms.Label labelFrames;
-        private System.Windows.Forms.Label labelFrameLabel;
-        private System.Windows.Forms.GroupBox groupBoxInterval;
-        private System.Windows.Forms.Label labelMultiple;
-        private System.Windows.Forms.Label labelMessageLabel;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelCurrentTime;
-        private System.Windows.Forms.Button buttonOperation;
-        private System.Windows.Forms.Label labelDeadZoneSize;
-        private System.Windows.Forms.Label labelDeadZoneSizeValue;
-        private System.Windows.Forms.Button buttonExposure;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelExposure;
-        private System.Windows.Forms.ComboBox comboBoxDisplayStyle;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelTelescopeControl;
-        private System.Windows.Forms.CheckBox checkBoxEnableDarkFrameSubtraction;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
 
         #region Windows フォーム デザイナで生成されたコード
 

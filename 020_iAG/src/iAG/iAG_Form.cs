@@ -8,8 +8,6 @@ using System.Media;
 using System.Threading;
 using com.bridenia.iAG.IO;
 using com.bridenia.iAG.PluginHost;
-using com.bridenia.iAG.Filter;
-using com.bridenia.iAG.Config;
 using com.bridenia.iAG.Graph;
 using System.Diagnostics;
 using log4net;

@@ -450,7 +450,7 @@ namespace com.bridenia.iAG
 
 			foreach (ITelescopeControlPlugin tcp in telescopeControlPlugins)
 			{
-				tcp.Dispose();
+				(tcp as IDisposable)?.Dispose();
 			}
 		}
 

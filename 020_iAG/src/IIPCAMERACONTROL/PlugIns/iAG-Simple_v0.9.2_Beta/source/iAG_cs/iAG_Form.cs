@@ -733,12 +733,12 @@ namespace com.bridenia.iAG
                 if (exposureStatus == -2)
                 {
                     this.finishedTimeExposureString = "-";
-                    this.exposureStatus = -1;
+                    exposureStatus = -1;
                 }
                 else
                 {
                     this.finishedTimeExposureString = "-";
-                    this.exposureStatus = -2;
+                    exposureStatus = -2;
                 }
 
             }
