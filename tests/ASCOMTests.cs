@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using com.bridenia.iAG.IO;
+using com.bridenia.iAG.PluginHost;
 using com.bridenia.IO.Camera;
 using Xunit;
 
@@ -112,6 +113,25 @@ namespace iAG.Tests
 				mount.Move(800, -500);
 				Wait(() => !mount.IsRaLocked && !mount.IsDecLocked);
 			}, 0.8 * ra, -0.5 * dec);
+			mount.Inactivate();
+		}
+
+		// the Operation panel's buttons: held, the mount moves at its RA/DEC rates the way Move sends it
+		[Fact]
+		public void MountHeldMovesTheWayItsMoveDoes()
+		{
+			Mount(true);
+			TestHost.Set(mount, "ProgID", "ASCOM.StandIn.Telescope");
+			mount.Activate();
+			AssertMoved(TestHost.Get(mount, "telescope"), () =>
+			{
+				mount.StartMoving(Direction.RaPositive);
+				Thread.Sleep(400);
+				mount.StopMoving();
+				mount.StartMoving(Direction.DecPositive);
+				Thread.Sleep(400);
+				mount.StopMoving();
+			}, 0.4 * (double)TestHost.Get(mount, "RaRate"), 0.4 * (double)TestHost.Get(mount, "DecRate"));
 			mount.Inactivate();
 		}
 

@@ -796,14 +796,14 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
                 case Direction.DecNegative:
                     if (canSetDecRateCache)
                     {
-                        telescope.DeclinationRate = decRate;
+                        telescope.DeclinationRate = decRate * -1;
                     }
                     break;
 
                 case Direction.DecPositive:
                     if (canSetDecRateCache)
                     {
-                        telescope.DeclinationRate = decRate * -1;
+                        telescope.DeclinationRate = decRate;
                     }
                     break;
 
