@@ -146,8 +146,8 @@ namespace iAG.Tests
 			AssertMoved(driver, () =>
 			{
 				onCamera.Move(-600, 400);
-				Wait(() => (bool)TestHost.Get(driver, "IsPulseGuiding"));
-				Wait(() => !(bool)TestHost.Get(driver, "IsPulseGuiding"));
+				Wait(() => onCamera.IsLocked);
+				Wait(() => !onCamera.IsLocked);
 			}, -0.6, 0.4);
 		}
 

@@ -122,9 +122,11 @@ namespace ASCOM.DriverAccess
         public bool CanStopExposure { get { return true; } }
         public string Description { get { return "ASCOM stand-in camera (simulated sky)"; } }
 
+        // a camera's pulse guide is synchronous: it returns when the pulse is over
         public void PulseGuide(GuideDirections direction, int duration)
         {
             pulseEnd = Math.Max(pulseEnd, Sky.Pulse("Camera", direction, duration));
+            System.Threading.Thread.Sleep(duration);
         }
 
         public bool IsPulseGuiding
