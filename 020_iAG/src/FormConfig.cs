@@ -173,7 +173,7 @@ namespace com.bridenia.iAG
             int k = 0;
             foreach (string file in files)
             {
-                string filename = file.Replace((iAG_Form.iAGPathName + "\\sounds\\"), "");
+                string filename = Path.GetFileName(file);
                 this.comboBoxSoundStyle.Items.Add(filename);
                 if (filename == iAG_Form.soundPath)
                 {
