@@ -60,7 +60,7 @@ namespace iAG.Tests
 		}
 	}
 
-	// iAG_Form as Program creates it: the device dialog (OK with On Camera and ExternalCommand), the ASCOM stand-in camera
+	// iAG_Form as Program creates it: the device dialog (OK with the ASCOM mount and ExternalCommand), the ASCOM stand-in camera
 	public class HostFixture : IDisposable
 	{
 		public iAG_Form Form;
@@ -76,6 +76,11 @@ namespace iAG.Tests
 			TestHost.Set(s, "ArgForStart", "-c \"echo start >> " + CommandLog + "\"");
 			TestHost.Set(s, "CommandForStop", "/bin/sh");
 			TestHost.Set(s, "ArgForStop", "-c \"echo stop >> " + CommandLog + "\"");
+			// the mount's driver, as its config dialog's Choose saved it
+			Assembly tc = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", "TelescopeControl", "TelescopeControlASCOM.dll"));
+			s = tc.GetTypes().Single(x => x.Name == "Settings").GetProperty("Default").GetValue(null);
+			TestHost.Set(s, "IsDoneUpdated", true);
+			TestHost.Set(s, "ProgID", "ASCOM.StandIn.Telescope");
 			object settings = typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.Properties.Settings").GetProperty("Default").GetValue(null);
 			settings.GetType().GetMethod("Reset").Invoke(settings, null);
 
@@ -85,7 +90,7 @@ namespace iAG.Tests
 				Form select = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FormCameraSelect);
 				if (select == null) return;
 				t.Stop();
-				choose(select, "comboBoxTelescopeControlPlugin", "On Camera");
+				choose(select, "comboBoxTelescopeControlPlugin", "ASCOM");
 				choose(select, "comboBoxExposureControlPlugin", "ExternalCommand");
 				((Button)select.Controls.Find("buttonOK", true)[0]).PerformClick();
 			};
@@ -144,16 +149,20 @@ namespace iAG.Tests
 		}
 
 		// answers the message boxes that come up, in turn, with the buttons of these texts
+		static Timer answering;
+
 		static void Answer(params string[] buttons)
 		{
 			Queue<string> answers = new Queue<string>(buttons);
-			Timer t = new Timer { Interval = 200 };
+			if (answering != null) answering.Stop();
+			Timer t = answering = new Timer { Interval = 200 };
 			t.Tick += delegate
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				// the newest window first: a message box is above the window that opened it
+				foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
 				{
 					Button b = f.Controls.OfType<Button>().FirstOrDefault(x => answers.Count > 0 && x.Text.Replace("&", "") == answers.Peek());
-					if (b != null && f.Modal == (f.GetType().Name == "MessageBoxForm" || f.Modal))
+					if (b != null && b.Enabled && f.Enabled)
 					{
 						answers.Dequeue();
 						b.PerformClick();
@@ -163,6 +172,15 @@ namespace iAG.Tests
 				if (answers.Count == 0) t.Stop();
 			};
 			t.Start();
+		}
+
+		// a new drift of the simulated sky from now on, the star staying where it is
+		static void Drift(Type sky, string axis, double pxPerSec)
+		{
+			FieldInfo drift = sky.GetField("Drift" + axis, all), start = sky.GetField("Star" + axis, all);
+			double now = (double)sky.GetProperty("Now", all).GetValue(null);
+			start.SetValue(null, (double)start.GetValue(null) - (pxPerSec - (double)drift.GetValue(null)) * now);
+			drift.SetValue(null, pxPerSec);
 		}
 
 		void ClickImage(Point p)
@@ -196,7 +214,7 @@ namespace iAG.Tests
 		public void StartsWithTheStandInCameraAndShowsItsStarLive()
 		{
 			Assert.StartsWith("ASCOM", Control<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
-			Assert.Equal("On Camera", Control<ToolStripStatusLabel>("toolStripStatusLabelTelescopeControl").Text);
+			Assert.Equal("ASCOM", Control<ToolStripStatusLabel>("toolStripStatusLabelTelescopeControl").Text);
 			Assert.NotNull(Control<PictureBox>("pictureBoxGraph").Image);
 			Assert.True(Control<Button>("buttonExposure").Enabled);
 			CameraOn();
@@ -214,6 +232,9 @@ namespace iAG.Tests
 			CameraOn();
 			string file = Path.Combine(iAG_Form.iAGPathName, "PreviousCalibrationParam.dat");
 			File.Delete(file);
+			// the monochrome display with the threshold above the sky's background, as a user sets them (video shows all)
+			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 1;
+			Control<TrackBar>("trackBarThreshold").Value = 50;
 			// click on the star: not guiding, but calibration
 			Answer("No", "Yes");
 			ClickImage(Star());
@@ -224,7 +245,11 @@ namespace iAG.Tests
 			Assert.Equal((cp.RaPlusSpeed / 256).ToString("F"), Control<Label>("labelRAPlusSpeedValue").Text);
 			Assert.True(File.Exists(file));
 
-			// guiding holds the drifting star near its target
+			// guiding holds the star near its target while the sky drifts 1 px/s in RA and DEC
+			Type sky = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "ASCOM").GetType("ASCOM.DriverAccess.Sky");
+			Drift(sky, "X", 1.0);
+			Drift(sky, "Y", 1.0);
+			// unguided, the star would be 30 px off after 15 s
 			Answer("Yes");
 			ClickImage(Star());
 			WaitFor(() => (int)Get(form, "sysStatus") == 1, 5000);
@@ -232,7 +257,16 @@ namespace iAG.Tests
 			Stopwatch sw = Stopwatch.StartNew();
 			WaitFor(() => sw.ElapsedMilliseconds > 15000, 20000);
 			Point star = Star();
-			Assert.InRange(Math.Abs(star.X - target.X) + Math.Abs(star.Y - target.Y), 0, 4);
+			Assert.True(Math.Abs(star.X - target.X) + Math.Abs(star.Y - target.Y) <= 6, "star " + star + ", target " + target);
+			// the star jumps out of the guide box: lost
+			FieldInfo starX = sky.GetField("StarX", all);
+			starX.SetValue(null, (double)starX.GetValue(null) + 100);
+			WaitFor(() => (bool)Get(form, "isLostingStar"), 10000);
+			starX.SetValue(null, (double)starX.GetValue(null) - 100);
+			Drift(sky, "X", 0.2);
+			Drift(sky, "Y", 0.1);
+			Control<TrackBar>("trackBarThreshold").Value = 0;
+			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 0;
 			Control<Button>("buttonGuide").PerformClick();
 			Assert.Equal(0, (int)Get(form, "sysStatus"));
 
@@ -275,6 +309,115 @@ namespace iAG.Tests
 			WaitFor(() => File.ReadAllText(fixture.CommandLog).Length == 22, 5000);
 			Assert.Equal(new[] { "start", "start", "stop", "stop" }, File.ReadAllLines(fixture.CommandLog).OrderBy(l => l));
 			Assert.Equal(Color.FromKnownColor(KnownColor.Control), Control<Button>("buttonExposure").BackColor);
+		}
+
+		[Fact]
+		public void DisplayStyleReverseAndGuideModeReachTheHost()
+		{
+			CameraOn();
+			ComboBox style = Control<ComboBox>("comboBoxDisplayStyle");
+			style.SelectedIndex = 4;
+			Assert.True((bool)Get(form, "isColorMapEnable") && (bool)Get(form, "isAutoContrast") && !(bool)Get(form, "isPreview"));
+			style.SelectedIndex = 0;
+			Assert.True((bool)Get(form, "isPreview") && !(bool)Get(form, "isColorMapEnable"));
+			CheckBox ra = Control<CheckBox>("checkBoxRAReverse");
+			bool wasReverse = ra.Checked;
+			ra.Checked = !wasReverse;
+			Assert.Equal(!wasReverse, form.CalibrationParameterValue.IsRaReverse);
+			Assert.Equal(!wasReverse, form.GraphPlugins[form.NumberOfGraphPlugin].IsRaReverse);
+			ra.Checked = wasReverse;
+			Control<ComboBox>("comboBoxGuideMode").SelectedIndex = 1;
+			Assert.Equal(1, (int)Get(form, "guideMode"));
+			Assert.Equal(form.VariableModeEffectiveRatio + "/" + form.VariableModeEffectiveDECRatio, Control<Label>("labelCorrectRatioValue").Text);
+			Control<ComboBox>("comboBoxGuideMode").SelectedIndex = 0;
+		}
+
+		[Fact]
+		public void OperationPanelMovesTheMountWhileAButtonIsHeld()
+		{
+			CameraOn();
+			Control<Button>("buttonOperation").PerformClick();
+			Form panel = (Form)Get(form, "formOperation");
+			Button raPlus = panel.Controls.OfType<Button>().Single(b => b.Text == "RA+");
+			MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", all), up = typeof(Control).GetMethod("OnMouseUp", all);
+			Stopwatch sw = Stopwatch.StartNew();
+			WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
+			Point before = Star();
+			mouse.Invoke(raPlus, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			sw.Restart();
+			WaitFor(() => sw.ElapsedMilliseconds > 1500, 5000);
+			up.Invoke(raPlus, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			sw.Restart();
+			WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
+			Assert.InRange(Math.Abs(Star().X - before.X), 5, 40);
+			panel.Close();
+		}
+
+		[Fact]
+		public void FocusAssistZoomsTheClickedScreenPoint()
+		{
+			if ((bool)Get(form, "isCameraEnable"))
+				Control<Button>("buttonCamera").PerformClick();
+			// not the camera, but the focus assist; then where to zoom
+			Answer("No", "Yes", "OK");
+			Timer t = new Timer { Interval = 200 };
+			t.Tick += delegate
+			{
+				Form overlay = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FormHalfTransparent);
+				if (overlay == null) return;
+				t.Stop();
+				typeof(Control).GetMethod("OnMouseDown", all).Invoke(overlay, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
+			};
+			t.Start();
+			ClickImage(new Point(320, 240));
+			Assert.Equal(8, (int)Get(form, "sysStatus"));
+			WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Control<PictureBox>("pictureBox1").Image.Width == 480, 10000);
+			Answer("Yes");
+			ClickImage(new Point(320, 240));
+			Assert.Equal(0, (int)Get(form, "sysStatus"));
+		}
+
+		[Fact]
+		public void PluginEnablerDisablesADllButNotTheLastOne()
+		{
+			FormPluginEnabler enabler = new FormPluginEnabler(form);
+			enabler.Show();
+			ListBox enabled = enabler.Controls.OfType<ListBox>().First();
+			Button disable = (Button)enabler.Controls.Find("buttonDisable", false)[0];
+			List<string> before = form.EnabledTCPluginDll.ToList();
+			enabled.SelectedItem = "TelescopeControlXDummy.dll";
+			disable.PerformClick();
+			Assert.Contains("TelescopeControlXDummy.dll", form.DisabledTCPluginDll);
+			Assert.DoesNotContain("TelescopeControlXDummy.dll", form.EnabledTCPluginDll);
+			// the last enabled one stays, with a warning
+			while (form.EnabledTCPluginDll.Count > 1)
+			{
+				enabled.SelectedIndex = 0;
+				disable.PerformClick();
+			}
+			Answer("OK");
+			enabled.SelectedIndex = 0;
+			disable.PerformClick();
+			Assert.Single(form.EnabledTCPluginDll);
+			form.EnabledTCPluginDll.Clear();
+			form.EnabledTCPluginDll.AddRange(before);
+			form.DisabledTCPluginDll.Clear();
+			enabler.Close();
+		}
+
+		[Fact]
+		public void LanguageChoiceIsSavedForTheNextStart()
+		{
+			FormCameraSelect select = new FormCameraSelect(new List<string> { "camera" }, form);
+			ComboBox language = (ComboBox)select.Controls.Find("comboBoxLanguage", true)[0];
+			language.SelectedIndex = 1;
+			object settings = typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.Properties.Settings").GetProperty("Default").GetValue(null);
+			Assert.Equal("ja", settings.GetType().GetProperty("LanguageString").GetValue(settings));
+			// what Program then shows: the Japanese texts
+			System.Resources.ResourceManager texts = (System.Resources.ResourceManager)typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.iAGTextResource").GetProperty("ResourceManager", all).GetValue(null);
+			Assert.NotEqual(texts.GetString("MsgConfirmTerminate", new System.Globalization.CultureInfo("en")), texts.GetString("MsgConfirmTerminate", new System.Globalization.CultureInfo("ja")));
+			language.SelectedIndex = 0;
+			select.Dispose();
 		}
 
 		[Fact]

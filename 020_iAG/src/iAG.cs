@@ -717,7 +717,7 @@ namespace com.bridenia.iAG {
 					+ statusbarFinishMsgText + finishedTimeExposureString;
 			}
 
-			if (!isCaptureDeviceSync) {
+			if (!isCaptureDeviceSync || sysStatus == 8) {
 				Imaging();
 			}
 

@@ -87,7 +87,6 @@ namespace com.bridenia.iAG
 		{
 			Button button = new Button();
 			button.Text = text;
-			button.Name = "button" + direction;
 			button.Location = new Point(x, y);
 			button.Size = new Size(50, 30);
 			button.MouseDown += delegate { telescopeControl.StartMoving(direction); };
