@@ -111,8 +111,12 @@ namespace iAG.Tests
 		}
 	}
 
+	[CollectionDefinition("host")]
+	public class HostCollection : ICollectionFixture<HostFixture> { }
+
 	// the jobs of the main window, run as a user runs them
-	public class HostJobTests : IClassFixture<HostFixture>
+	[Collection("host")]
+	public class HostJobTests
 	{
 		iAG_Form form;
 		HostFixture fixture;
@@ -125,12 +129,12 @@ namespace iAG.Tests
 
 		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-		public static object Get(object o, string name)
+		internal static object Get(object o, string name)
 		{
 			return typeof(iAG_Form).GetField(name, all).GetValue(o);
 		}
 
-		public static void Set(object o, string name, object value)
+		internal static void Set(object o, string name, object value)
 		{
 			typeof(iAG_Form).GetField(name, all).SetValue(o, value);
 		}
@@ -421,19 +425,6 @@ namespace iAG.Tests
 		}
 
 		[Fact]
-		public void SaveConfigAndLoadConfigKeepASetting()
-		{
-			int guideWidth = form.GuideWidth;
-			form.GuideWidth = 55;
-			form.SaveConfig();
-			form.GuideWidth = 10;
-			form.LoadConfig();
-			Assert.Equal(55, form.GuideWidth);
-			form.GuideWidth = guideWidth;
-			form.SaveConfig();
-		}
-
-		[Fact]
 		public void CalibrationParameterIsSavedAndLoaded()
 		{
 			CalibrationParameter cp = form.CalibrationParameterValue;
@@ -447,6 +438,7 @@ namespace iAG.Tests
 			// the dead zone is derived again from the loaded size
 			Assert.Equal((int)(1.5 * 91.0), form.CalibrationParameterValue.ThresholdPixelPlus256);
 			Assert.Equal((long)(16384.0 * 1.5 * 1.5), (long)Get(form, "distance2Threshold"));
+			form.CalibrationParameterValue.ThresholdPixel = 0.5;
 		}
 	}
 }

@@ -20,6 +20,8 @@ namespace iAG.Tests
 
 		public PluginInstallerTests()
 		{
+			// Mono's file dialog opens on the desktop folder and stops with a message when there is none
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Directory.CreateDirectory(Path.Combine(dir, "plugin", "Graph"));
 			Directory.CreateDirectory(Path.Combine(dir, "plugin", "FocuserControl"));
 			Directory.CreateDirectory(Path.Combine(dir, "package"));
