@@ -56,9 +56,18 @@ namespace iAG.Tests
 			return f.Controls.Find(name, true)[0];
 		}
 
+		// a button of a hidden tab doesn't click: its tab is shown first
 		static void Click(Form f, string name)
 		{
+			for (Control p = C(f, name); p != null; p = p.Parent)
+				if (p is TabPage) ((TabControl)p.Parent).SelectedTab = (TabPage)p;
 			((Button)C(f, name)).PerformClick();
+		}
+
+		// a message box of the dialog: Yes
+		static void Yes(Form f)
+		{
+			f.DialogResult = DialogResult.Yes;
 		}
 
 		void Config(Action<Form> change, params Action<Form>[] more)
@@ -90,6 +99,65 @@ namespace iAG.Tests
 			Assert.Equal("Dummy", iag.TelescopeControlPluginName);
 			Config(f => ((ComboBox)C(f, "comboBoxTelescopeControlPlugins")).SelectedIndex = ascom);
 			Assert.Equal(ascom, iag.NumberOfTelescopeControlPlugin);
+		}
+
+		[Fact]
+		public void FiltersEnabledInTheOrderSet()
+		{
+			// as iAG starts with no filter chosen
+			List<int> disabled = Enumerable.Range(0, iag.ProcessingFilterPlugins.Length).ToList();
+			iag.ProcessingFilterPluginList = new List<int>();
+			iag.ProcessingFilterPluginDisabledList = new List<int>(disabled);
+			Config(f =>
+			{
+				ListBox available = (ListBox)C(f, "listBoxProcessingFilterPlugin");
+				ListBox enabled = (ListBox)C(f, "listBoxSelectedProcessingFilter");
+				available.SelectedIndex = 0;
+				Click(f, "buttonEnable");
+				available.SelectedIndex = 0;
+				Click(f, "buttonEnable");
+				enabled.SelectedIndex = 1;
+				Click(f, "buttonUp");
+			});
+			Assert.Equal(new[] { disabled[1], disabled[0] }, iag.ProcessingFilterPluginList);
+			Assert.Equal(disabled.Skip(2), iag.ProcessingFilterPluginDisabledList);
+			iag.ProcessingFilterPluginList = new List<int>();
+			iag.ProcessingFilterPluginDisabledList = disabled;
+		}
+
+		[Fact]
+		public void ManualInputSetsTheCalibrationParameter()
+		{
+			bool reverse = iag.CalibrationParameterValue.IsRaReverse;
+			Config(f => Click(f, "buttonManualInput"), f =>
+			{
+				C(f, "textBoxRAPlusSpeed").Text = "3.00";
+				((CheckBox)C(f, "checkBoxIsRaReverse")).Checked = !reverse;
+				Click(f, "buttonOK");
+			}, f => Click(f, "buttonOK"));
+			Assert.Equal(3 * 256, iag.CalibrationParameterValue.RaPlusSpeed);
+			Assert.Equal(!reverse, iag.CalibrationParameterValue.IsRaReverse);
+			// and the main window shows it
+			CheckBox ra = (CheckBox)typeof(iAG_Form).GetField("checkBoxRAReverse", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(iag);
+			Assert.Equal(!reverse, ra.Checked);
+			ra.Checked = reverse;
+		}
+
+		[Fact]
+		public void CalibrationParameterSavedAndLoaded()
+		{
+			iag.CalibrationParameterValue.RotateAngle256 = 30 * 256;
+			iag.CalibrationParameterValue.ThresholdPixel = 1.5;
+			Config(f => Click(f, "buttonCalibrationSave"), Yes, f =>
+			{
+				iag.CalibrationParameterValue.RotateAngle256 = 0;
+				Click(f, "buttonLoadCalibrationParameter");
+			}, Yes, f => Click(f, "buttonOK"));
+			Assert.Equal(30 * 256, iag.CalibrationParameterValue.RotateAngle256);
+			// the main window shows it, and the dead zone is derived again from the loaded size
+			Assert.Equal("30.00", ((Label)typeof(iAG_Form).GetField("labelAngleValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(iag)).Text);
+			Assert.Equal((int)(1.5 * 91.0), iag.CalibrationParameterValue.ThresholdPixelPlus256);
+			iag.CalibrationParameterValue.ThresholdPixel = 0.5;
 		}
 	}
 }

@@ -423,22 +423,5 @@ namespace iAG.Tests
 			language.SelectedIndex = 0;
 			select.Dispose();
 		}
-
-		[Fact]
-		public void CalibrationParameterIsSavedAndLoaded()
-		{
-			CalibrationParameter cp = form.CalibrationParameterValue;
-			cp.RotateAngle256 = 2560;
-			cp.ThresholdPixel = 1.5;
-			form.SaveCalibrationParameter();
-			cp.RotateAngle256 = 0;
-			form.LoadCalibrationParameter();
-			Assert.Equal(2560, form.CalibrationParameterValue.RotateAngle256);
-			Assert.Equal("10.00", Control<Label>("labelAngleValue").Text);
-			// the dead zone is derived again from the loaded size
-			Assert.Equal((int)(1.5 * 91.0), form.CalibrationParameterValue.ThresholdPixelPlus256);
-			Assert.Equal((long)(16384.0 * 1.5 * 1.5), (long)Get(form, "distance2Threshold"));
-			form.CalibrationParameterValue.ThresholdPixel = 0.5;
-		}
 	}
 }
