@@ -38,8 +38,7 @@ namespace iAG.Tests
 		{
 			foreach (object p in new object[] { camera, mount }.Where(p => p != null))
 			{
-				object settings = p.GetType().Assembly.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
-				settings.GetType().GetMethod("Reset").Invoke(settings, null);
+				TestHost.ResetSettings(p.GetType().Assembly);
 			}
 		}
 

@@ -43,8 +43,7 @@ namespace iAG.Tests
 		// ShowConfig saved the change: the plugin's settings go back to their defaults for the other tests
 		public void Dispose()
 		{
-			object settings = plugin.GetType().Assembly.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
-			settings.GetType().GetMethod("Reset").Invoke(settings, null);
+			TestHost.ResetSettings(plugin.GetType().Assembly);
 		}
 
 		[Theory]

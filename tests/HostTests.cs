@@ -70,7 +70,7 @@ namespace iAG.Tests
 		{
 			// the exposure plugin's commands, as its config dialog saved them
 			Assembly ec = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", "ExposureControl", "ExposureControlExternalCommand.dll"));
-			object s = ec.GetTypes().Single(x => x.Name == "Settings").GetProperty("Default").GetValue(null);
+			object s = TestHost.Settings(ec);
 			TestHost.Set(s, "IsDoneUpdated", true);
 			TestHost.Set(s, "CommandForStart", "/bin/sh");
 			TestHost.Set(s, "ArgForStart", "-c \"echo start >> " + CommandLog + "\"");
@@ -78,11 +78,10 @@ namespace iAG.Tests
 			TestHost.Set(s, "ArgForStop", "-c \"echo stop >> " + CommandLog + "\"");
 			// the mount's driver, as its config dialog's Choose saved it
 			Assembly tc = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", "TelescopeControl", "TelescopeControlASCOM.dll"));
-			s = tc.GetTypes().Single(x => x.Name == "Settings").GetProperty("Default").GetValue(null);
+			s = TestHost.Settings(tc);
 			TestHost.Set(s, "IsDoneUpdated", true);
 			TestHost.Set(s, "ProgID", "ASCOM.StandIn.Telescope");
-			object settings = typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.Properties.Settings").GetProperty("Default").GetValue(null);
-			settings.GetType().GetMethod("Reset").Invoke(settings, null);
+			TestHost.ResetSettings(typeof(iAG_Form).Assembly);
 
 			Timer t = new Timer { Interval = 200 };
 			t.Tick += delegate
@@ -144,14 +143,6 @@ namespace iAG.Tests
 			return (T)Get(form, name);
 		}
 
-		static void WaitFor(Func<bool> done, int msec)
-		{
-			Stopwatch sw = Stopwatch.StartNew();
-			while (!done() && sw.ElapsedMilliseconds < msec)
-				Application.DoEvents();
-			Assert.True(done(), "timed out");
-		}
-
 		// answers the message boxes that come up, in turn, with the buttons of these texts
 		static Timer answering;
 
@@ -211,7 +202,7 @@ namespace iAG.Tests
 		{
 			if (!(bool)Get(form, "isCameraEnable"))
 				Control<Button>("buttonCamera").PerformClick();
-			WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Star() != Point.Empty, 10000);
+			TestHost.WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Star() != Point.Empty, 10000);
 		}
 
 		[Fact]
@@ -242,8 +233,8 @@ namespace iAG.Tests
 			// click on the star: not guiding, but calibration
 			Answer("No", "Yes");
 			ClickImage(Star());
-			WaitFor(() => (int)Get(form, "sysStatus") == 2, 5000);
-			WaitFor(() => (int)Get(form, "sysStatus") == 0, 120000);
+			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 2, 5000);
+			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 0, 120000);
 			CalibrationParameter cp = form.CalibrationParameterValue;
 			Assert.True(cp.RaPlusSpeed > 0 && cp.RaMinusSpeed > 0 && cp.DecPlusSpeed > 0 && cp.DecMinusSpeed > 0);
 			Assert.Equal((cp.RaPlusSpeed / 256).ToString("F"), Control<Label>("labelRAPlusSpeedValue").Text);
@@ -256,16 +247,16 @@ namespace iAG.Tests
 			// unguided, the star would be 30 px off after 15 s
 			Answer("Yes");
 			ClickImage(Star());
-			WaitFor(() => (int)Get(form, "sysStatus") == 1, 5000);
+			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 1, 5000);
 			Point target = new Point((int)Get(form, "targetGeoX"), (int)Get(form, "targetGeoY"));
 			Stopwatch sw = Stopwatch.StartNew();
-			WaitFor(() => sw.ElapsedMilliseconds > 15000, 20000);
+			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 15000, 20000);
 			Point star = Star();
 			Assert.True(Math.Abs(star.X - target.X) + Math.Abs(star.Y - target.Y) <= 6, "star " + star + ", target " + target);
 			// the star jumps out of the guide box: lost
 			FieldInfo starX = sky.GetField("StarX", all);
 			starX.SetValue(null, (double)starX.GetValue(null) + 100);
-			WaitFor(() => (bool)Get(form, "isLostingStar"), 10000);
+			TestHost.WaitFor(() => (bool)Get(form, "isLostingStar"), 10000);
 			starX.SetValue(null, (double)starX.GetValue(null) - 100);
 			Drift(sky, "X", 0.2);
 			Drift(sky, "Y", 0.1);
@@ -286,8 +277,8 @@ namespace iAG.Tests
 			// not guiding, not calibrating, but a dark frame; then "ready?" and "finished"
 			Answer("No", "No", "Yes", "OK", "OK");
 			ClickImage(new Point(320, 240));
-			WaitFor(() => (int)Get(form, "sysStatus") == 4, 10000);
-			WaitFor(() => (int)Get(form, "sysStatus") == 0, 30000);
+			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 4, 10000);
+			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 0, 30000);
 			CheckBox dark = Control<CheckBox>("checkBoxEnableDarkFrameSubtraction");
 			Assert.True(dark.Enabled);
 			dark.Checked = true;
@@ -307,10 +298,10 @@ namespace iAG.Tests
 			form.BeforeTimeExposure = 0;
 			form.AfterTimeExposure = 0;
 			Control<Button>("buttonExposure").PerformClick();
-			WaitFor(() => iAG_Form.exposureStatus == 3, 5000);
-			WaitFor(() => iAG_Form.exposureStatus == 0, 15000);
+			TestHost.WaitFor(() => iAG_Form.exposureStatus == 3, 5000);
+			TestHost.WaitFor(() => iAG_Form.exposureStatus == 0, 15000);
 			// two shots: the start and stop commands twice each
-			WaitFor(() => File.ReadAllText(fixture.CommandLog).Length == 22, 5000);
+			TestHost.WaitFor(() => File.ReadAllText(fixture.CommandLog).Length == 22, 5000);
 			Assert.Equal(new[] { "start", "start", "stop", "stop" }, File.ReadAllLines(fixture.CommandLog).OrderBy(l => l));
 			Assert.Equal(Color.FromKnownColor(KnownColor.Control), Control<Button>("buttonExposure").BackColor);
 		}
@@ -345,14 +336,14 @@ namespace iAG.Tests
 			Button raPlus = panel.Controls.OfType<Button>().Single(b => b.Text == "RA+");
 			MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", all), up = typeof(Control).GetMethod("OnMouseUp", all);
 			Stopwatch sw = Stopwatch.StartNew();
-			WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
+			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
 			Point before = Star();
 			mouse.Invoke(raPlus, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 			sw.Restart();
-			WaitFor(() => sw.ElapsedMilliseconds > 1500, 5000);
+			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 1500, 5000);
 			up.Invoke(raPlus, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 			sw.Restart();
-			WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
+			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
 			Assert.InRange(Math.Abs(Star().X - before.X), 5, 40);
 			panel.Close();
 		}
@@ -375,7 +366,7 @@ namespace iAG.Tests
 			t.Start();
 			ClickImage(new Point(320, 240));
 			Assert.Equal(8, (int)Get(form, "sysStatus"));
-			WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Control<PictureBox>("pictureBox1").Image.Width == 480, 10000);
+			TestHost.WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Control<PictureBox>("pictureBox1").Image.Width == 480, 10000);
 			Answer("Yes");
 			ClickImage(new Point(320, 240));
 			Assert.Equal(0, (int)Get(form, "sysStatus"));
@@ -415,7 +406,7 @@ namespace iAG.Tests
 			FormCameraSelect select = new FormCameraSelect(new List<string> { "camera" }, form);
 			ComboBox language = (ComboBox)select.Controls.Find("comboBoxLanguage", true)[0];
 			language.SelectedIndex = 1;
-			object settings = typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.Properties.Settings").GetProperty("Default").GetValue(null);
+			object settings = TestHost.Settings(typeof(iAG_Form).Assembly);
 			Assert.Equal("ja", settings.GetType().GetProperty("LanguageString").GetValue(settings));
 			// what Program then shows: the Japanese texts
 			System.Resources.ResourceManager texts = (System.Resources.ResourceManager)typeof(iAG_Form).Assembly.GetType("com.bridenia.iAG.iAGTextResource").GetProperty("ResourceManager", all).GetValue(null);

@@ -88,7 +88,7 @@ namespace iAG.Tests
 			string log = Path.GetTempFileName();
 			IExposureControlPlugin ec = (IExposureControlPlugin)com.bridenia.iAG.PluginHost.PluginInfo.FindPlugins("\\plugin\\ExposureControl", "ExposureControlExternal*.dll", typeof(IExposureControlPlugin))[0].CreateInstance();
 			// the commands as the config dialog saved them
-			object settings = ec.GetType().Assembly.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
+			object settings = TestHost.Settings(ec.GetType().Assembly);
 			TestHost.Set(settings, "IsDoneUpdated", true);
 			TestHost.Set(settings, "CommandForStart", "/bin/sh");
 			TestHost.Set(settings, "ArgForStart", "-c \"echo start >> " + log + "\"");
@@ -97,18 +97,10 @@ namespace iAG.Tests
 			ec.Initialize(new TestHost());
 			ec.Activate();
 			ec.StartExposuring();
-			WaitFor(() => File.ReadAllText(log) == "start\n");
+			TestHost.WaitFor(() => File.ReadAllText(log) == "start\n");
 			ec.StopExposuring();
-			WaitFor(() => File.ReadAllText(log) == "start\nstop\n");
+			TestHost.WaitFor(() => File.ReadAllText(log) == "start\nstop\n");
 			File.Delete(log);
-		}
-
-		static void WaitFor(Func<bool> done)
-		{
-			Stopwatch sw = Stopwatch.StartNew();
-			while (!done() && sw.ElapsedMilliseconds < 5000)
-				Application.DoEvents();
-			Assert.True(done());
 		}
 
 		[Fact]
@@ -120,12 +112,12 @@ namespace iAG.Tests
 			Label raPlus = (Label)TestHost.Get(dm, "labelRAPlus"), decMinus = (Label)TestHost.Get(dm, "labelDECMinus");
 			Stopwatch sw = Stopwatch.StartNew();
 			tc.Move(300, -600);
-			WaitFor(() => raPlus.BackColor == Color.Red && decMinus.BackColor == Color.Red);
+			TestHost.WaitFor(() => raPlus.BackColor == Color.Red && decMinus.BackColor == Color.Red);
 			Assert.True(tc.IsRaLocked && tc.IsDecLocked);
-			WaitFor(() => raPlus.BackColor != Color.Red);
+			TestHost.WaitFor(() => raPlus.BackColor != Color.Red);
 			Assert.InRange(sw.ElapsedMilliseconds, 300, 550);
 			Assert.Equal(Color.Red, decMinus.BackColor);
-			WaitFor(() => !tc.IsDecLocked);
+			TestHost.WaitFor(() => !tc.IsDecLocked);
 			Assert.InRange(sw.ElapsedMilliseconds, 600, 900);
 			Assert.NotEqual(Color.Red, ((Label)TestHost.Get(dm, "labelRAMinus")).BackColor);
 			tc.Inactivate();

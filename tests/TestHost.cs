@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using com.bridenia.iAG.PluginHost;
+using Xunit;
 
 namespace iAG.Tests
 {
@@ -42,6 +43,28 @@ namespace iAG.Tests
 		public static void Set(object o, string name, object value)
 		{
 			o.GetType().GetProperty(name).SetValue(o, value);
+		}
+
+		// Properties.Settings.Default of a plugin or of iAG
+		public static object Settings(Assembly a)
+		{
+			return a.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
+		}
+
+		// a dialog saved its change: back to the defaults for the other tests
+		public static void ResetSettings(Assembly a)
+		{
+			object settings = Settings(a);
+			settings.GetType().GetMethod("Reset").Invoke(settings, null);
+		}
+
+		// the forms' messages are handled while waiting
+		public static void WaitFor(Func<bool> done, int msec = 5000)
+		{
+			System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+			while (!done() && sw.ElapsedMilliseconds < msec)
+				System.Windows.Forms.Application.DoEvents();
+			Assert.True(done(), "timed out");
 		}
 	}
 }

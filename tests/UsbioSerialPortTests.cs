@@ -44,13 +44,6 @@ namespace iAG.Tests
 			t.Dispose();
 		}
 
-		// ShowConfig saved the change: back to the defaults for the other tests
-		static void ResetSettings(object plugin)
-		{
-			object settings = plugin.GetType().Assembly.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
-			settings.GetType().GetMethod("Reset").Invoke(settings, null);
-		}
-
 		static void Move(ITelescopeControlPlugin tc, int ra, int dec)
 		{
 			tc.Move(ra, dec);
@@ -73,7 +66,7 @@ namespace iAG.Tests
 			}
 			finally
 			{
-				ResetSettings(tc);
+				TestHost.ResetSettings(tc.GetType().Assembly);
 			}
 			Tuple<double, string>[] w = Read(record);
 			Assert.Equal(new[] { "1 0e", "1 0f", "1 07", "1 0f", "1 0b", "1 0f" }, w.Select(x => x.Item2));
@@ -96,7 +89,7 @@ namespace iAG.Tests
 			}
 			finally
 			{
-				ResetSettings(ec);
+				TestHost.ResetSettings(ec.GetType().Assembly);
 			}
 			Assert.Equal(new[] { "1 fd", "1 ff" }, Read(record).Select(x => x.Item2));
 		}
