@@ -37,11 +37,11 @@ namespace iAG.Tests
 			cp.ThresholdPixelMinus256 = -45;
 			cp.RaPlusSpeed = 512;    // 2 px/s
 			cp.RaMinusSpeed = 1024;  // 4 px/s
-			HostJobTests.Set(f, "calibrationParameter", cp);
-			HostJobTests.Set(f, "guideMode", guideMode);
-			HostJobTests.Set(f, "correctShift", 100);
-			HostJobTests.Set(f, "variableModeEffectiveRatio", 50);
-			HostJobTests.Set(f, "isRaReverse", isRaReverse);
+			TestHost.Set(f, "calibrationParameter", cp);
+			TestHost.Set(f, "guideMode", guideMode);
+			TestHost.Set(f, "correctShift", 100);
+			TestHost.Set(f, "variableModeEffectiveRatio", 50);
+			TestHost.Set(f, "isRaReverse", isRaReverse);
 			return (int)typeof(iAG_Form).GetMethod("raControlMotion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { dX256 });
 		}
 
@@ -128,19 +128,9 @@ namespace iAG.Tests
 
 		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-		internal static object Get(object o, string name)
-		{
-			return typeof(iAG_Form).GetField(name, all).GetValue(o);
-		}
-
-		internal static void Set(object o, string name, object value)
-		{
-			typeof(iAG_Form).GetField(name, all).SetValue(o, value);
-		}
-
 		T Control<T>(string name)
 		{
-			return (T)Get(form, name);
+			return (T)TestHost.Get(form, name);
 		}
 
 		// answers the message boxes that come up, in turn, with the buttons of these texts
@@ -200,7 +190,7 @@ namespace iAG.Tests
 
 		void CameraOn()
 		{
-			if (!(bool)Get(form, "isCameraEnable"))
+			if (!(bool)TestHost.Get(form, "isCameraEnable"))
 				Control<Button>("buttonCamera").PerformClick();
 			TestHost.WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Star() != Point.Empty, 10000);
 		}
@@ -233,8 +223,8 @@ namespace iAG.Tests
 			// click on the star: not guiding, but calibration
 			Answer("No", "Yes");
 			ClickImage(Star());
-			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 2, 5000);
-			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 0, 120000);
+			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 2, 5000);
+			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 0, 120000);
 			CalibrationParameter cp = form.CalibrationParameterValue;
 			Assert.True(cp.RaPlusSpeed > 0 && cp.RaMinusSpeed > 0 && cp.DecPlusSpeed > 0 && cp.DecMinusSpeed > 0);
 			Assert.Equal((cp.RaPlusSpeed / 256).ToString("F"), Control<Label>("labelRAPlusSpeedValue").Text);
@@ -247,8 +237,8 @@ namespace iAG.Tests
 			// unguided, the star would be 30 px off after 15 s
 			Answer("Yes");
 			ClickImage(Star());
-			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 1, 5000);
-			Point target = new Point((int)Get(form, "targetGeoX"), (int)Get(form, "targetGeoY"));
+			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 1, 5000);
+			Point target = new Point((int)TestHost.Get(form, "targetGeoX"), (int)TestHost.Get(form, "targetGeoY"));
 			Stopwatch sw = Stopwatch.StartNew();
 			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 15000, 20000);
 			Point star = Star();
@@ -256,14 +246,14 @@ namespace iAG.Tests
 			// the star jumps out of the guide box: lost
 			FieldInfo starX = sky.GetField("StarX", all);
 			starX.SetValue(null, (double)starX.GetValue(null) + 100);
-			TestHost.WaitFor(() => (bool)Get(form, "isLostingStar"), 10000);
+			TestHost.WaitFor(() => (bool)TestHost.Get(form, "isLostingStar"), 10000);
 			starX.SetValue(null, (double)starX.GetValue(null) - 100);
 			Drift(sky, "X", 0.2);
 			Drift(sky, "Y", 0.1);
 			Control<TrackBar>("trackBarThreshold").Value = 0;
 			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 0;
 			Control<Button>("buttonGuide").PerformClick();
-			Assert.Equal(0, (int)Get(form, "sysStatus"));
+			Assert.Equal(0, (int)TestHost.Get(form, "sysStatus"));
 
 			Control<Button>("buttonCalibrationReset").PerformClick();
 			Assert.Equal(0, form.CalibrationParameterValue.RaPlusSpeed);
@@ -277,12 +267,12 @@ namespace iAG.Tests
 			// not guiding, not calibrating, but a dark frame; then "ready?" and "finished"
 			Answer("No", "No", "Yes", "OK", "OK");
 			ClickImage(new Point(320, 240));
-			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 4, 10000);
-			TestHost.WaitFor(() => (int)Get(form, "sysStatus") == 0, 30000);
+			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 4, 10000);
+			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 0, 30000);
 			CheckBox dark = Control<CheckBox>("checkBoxEnableDarkFrameSubtraction");
 			Assert.True(dark.Enabled);
 			dark.Checked = true;
-			Assert.NotNull(Get(form, "darkRgbValue"));
+			Assert.NotNull(TestHost.Get(form, "darkRgbValue"));
 			dark.Checked = false;
 		}
 
@@ -312,9 +302,9 @@ namespace iAG.Tests
 			CameraOn();
 			ComboBox style = Control<ComboBox>("comboBoxDisplayStyle");
 			style.SelectedIndex = 4;
-			Assert.True((bool)Get(form, "isColorMapEnable") && (bool)Get(form, "isAutoContrast") && !(bool)Get(form, "isPreview"));
+			Assert.True((bool)TestHost.Get(form, "isColorMapEnable") && (bool)TestHost.Get(form, "isAutoContrast") && !(bool)TestHost.Get(form, "isPreview"));
 			style.SelectedIndex = 0;
-			Assert.True((bool)Get(form, "isPreview") && !(bool)Get(form, "isColorMapEnable"));
+			Assert.True((bool)TestHost.Get(form, "isPreview") && !(bool)TestHost.Get(form, "isColorMapEnable"));
 			CheckBox ra = Control<CheckBox>("checkBoxRAReverse");
 			bool wasReverse = ra.Checked;
 			ra.Checked = !wasReverse;
@@ -322,7 +312,7 @@ namespace iAG.Tests
 			Assert.Equal(!wasReverse, form.GraphPlugins[form.NumberOfGraphPlugin].IsRaReverse);
 			ra.Checked = wasReverse;
 			Control<ComboBox>("comboBoxGuideMode").SelectedIndex = 1;
-			Assert.Equal(1, (int)Get(form, "guideMode"));
+			Assert.Equal(1, (int)TestHost.Get(form, "guideMode"));
 			Assert.Equal(form.VariableModeEffectiveRatio + "/" + form.VariableModeEffectiveDECRatio, Control<Label>("labelCorrectRatioValue").Text);
 			Control<ComboBox>("comboBoxGuideMode").SelectedIndex = 0;
 		}
@@ -332,7 +322,7 @@ namespace iAG.Tests
 		{
 			CameraOn();
 			Control<Button>("buttonOperation").PerformClick();
-			Form panel = (Form)Get(form, "formOperation");
+			Form panel = (Form)TestHost.Get(form, "formOperation");
 			Button raPlus = panel.Controls.OfType<Button>().Single(b => b.Text == "RA+");
 			MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", all), up = typeof(Control).GetMethod("OnMouseUp", all);
 			Stopwatch sw = Stopwatch.StartNew();
@@ -351,7 +341,7 @@ namespace iAG.Tests
 		[Fact]
 		public void FocusAssistZoomsTheClickedScreenPoint()
 		{
-			if ((bool)Get(form, "isCameraEnable"))
+			if ((bool)TestHost.Get(form, "isCameraEnable"))
 				Control<Button>("buttonCamera").PerformClick();
 			// not the camera, but the focus assist; then where to zoom
 			Answer("No", "Yes", "OK");
@@ -365,11 +355,11 @@ namespace iAG.Tests
 			};
 			t.Start();
 			ClickImage(new Point(320, 240));
-			Assert.Equal(8, (int)Get(form, "sysStatus"));
+			Assert.Equal(8, (int)TestHost.Get(form, "sysStatus"));
 			TestHost.WaitFor(() => Control<PictureBox>("pictureBox1").Image != null && Control<PictureBox>("pictureBox1").Image.Width == 480, 10000);
 			Answer("Yes");
 			ClickImage(new Point(320, 240));
-			Assert.Equal(0, (int)Get(form, "sysStatus"));
+			Assert.Equal(0, (int)TestHost.Get(form, "sysStatus"));
 		}
 
 		[Fact]

@@ -32,17 +32,20 @@ namespace iAG.Tests
 			return plugin;
 		}
 
-		// a member that the plugin has beside its interface
+		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+		// a member (property, else field) that a plugin or iAG has beside its interface
 		public static object Get(object o, string name)
 		{
-			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 			PropertyInfo p = o.GetType().GetProperty(name, all);
 			return p != null ? p.GetValue(o) : o.GetType().GetField(name, all).GetValue(o);
 		}
 
 		public static void Set(object o, string name, object value)
 		{
-			o.GetType().GetProperty(name).SetValue(o, value);
+			PropertyInfo p = o.GetType().GetProperty(name, all);
+			if (p != null) p.SetValue(o, value);
+			else o.GetType().GetField(name, all).SetValue(o, value);
 		}
 
 		// Properties.Settings.Default of a plugin or of iAG
