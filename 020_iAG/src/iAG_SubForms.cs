@@ -63,12 +63,10 @@ namespace com.bridenia.iAG
 	public class FormOperation : Form
 	{
 		private ITelescopeControlPlugin telescopeControl;
-		private IFocuserControlPlugin focuserControl;
 
 		public FormOperation(ITelescopeControlPlugin tcp, IFocuserControlPlugin fcp, bool isRaReverse, bool isDecReverse)
 		{
 			telescopeControl = tcp;
-			focuserControl = fcp;
 			// the reverse flags swap the screen direction of the buttons
 			addButton("DEC+", 70, 10, isDecReverse ? Direction.DecNegative : Direction.DecPositive);
 			addButton("RA-", 10, 50, isRaReverse ? Direction.RaPositive : Direction.RaNegative);
