@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -144,10 +145,28 @@ namespace iAG.Tests
 		}
 
 		[Fact]
+		public void ReloadListsEachPluginOnce()
+		{
+			Config(f => Click(f, "buttonReload"), Yes, f =>
+			{
+				Assert.Equal(iag.GraphPlugins.Length, ((ComboBox)C(f, "comboBoxGraphPlugin")).Items.Count);
+				Assert.Equal(iag.TelescopeControlPlugins.Length, ((ComboBox)C(f, "comboBoxTelescopeControlPlugins")).Items.Count);
+				Assert.Equal(iag.ExposureControlPlugins.Length, ((ComboBox)C(f, "comboBoxExposureControlPlugin")).Items.Count);
+				Assert.Equal(iag.ProcessingFilterPlugins.Length, ((ListBox)C(f, "listBoxProcessingFilterPlugin")).Items.Count + ((ListBox)C(f, "listBoxSelectedProcessingFilter")).Items.Count);
+				Assert.Equal(Directory.GetDirectories(Path.Combine(iAG_Form.iAGPathName, "sounds")).Length, ((ComboBox)C(f, "comboBoxSoundStyle")).Items.Count);
+				Click(f, "buttonOK");
+			});
+		}
+
+		[Fact]
 		public void CalibrationParameterSavedAndLoaded()
 		{
 			iag.CalibrationParameterValue.RotateAngle256 = 30 * 256;
 			iag.CalibrationParameterValue.ThresholdPixel = 1.5;
+			// none saved yet: the error shown, the parameter kept
+			File.Delete(Path.Combine(iAG_Form.iAGPathName, "PreviousCalibrationParam.dat"));
+			Config(f => Click(f, "buttonLoadCalibrationParameter"), Yes, f => f.Close(), f => Click(f, "buttonOK"));
+			Assert.Equal(30 * 256, iag.CalibrationParameterValue.RotateAngle256);
 			Config(f => Click(f, "buttonCalibrationSave"), Yes, f =>
 			{
 				iag.CalibrationParameterValue.RotateAngle256 = 0;

@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using com.bridenia.iAG;
+using com.bridenia.iAG.IO;
+using com.bridenia.iAG.PluginHost;
 using Xunit;
 
 namespace iAG.Tests
@@ -217,21 +219,25 @@ namespace iAG.Tests
 			CameraOn();
 			string file = Path.Combine(iAG_Form.iAGPathName, "PreviousCalibrationParam.dat");
 			File.Delete(file);
-			// the monochrome display with the threshold above the sky's background, as a user sets them (video shows all)
-			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 1;
+			// the video display that iAG starts in, with the threshold above the sky's background: calibration and guiding use it
+			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 0;
 			Control<TrackBar>("trackBarThreshold").Value = 50;
+			Type sky = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "ASCOM").GetType("ASCOM.DriverAccess.Sky");
+			sky.GetField("Angle", all).SetValue(null, 30.0);
 			// click on the star: not guiding, but calibration
 			Answer("No", "Yes");
 			ClickImage(Star());
 			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 2, 5000);
 			TestHost.WaitFor(() => (int)TestHost.Get(form, "sysStatus") == 0, 120000);
 			CalibrationParameter cp = form.CalibrationParameterValue;
-			Assert.True(cp.RaPlusSpeed > 0 && cp.RaMinusSpeed > 0 && cp.DecPlusSpeed > 0 && cp.DecMinusSpeed > 0);
+			// the sky's angle and guide rate (10 px/s), give or take its drift
+			Assert.InRange(cp.RotateAngle256 / 256.0, 28, 32);
+			foreach (double speed in new[] { cp.RaPlusSpeed, cp.RaMinusSpeed, cp.DecPlusSpeed, cp.DecMinusSpeed })
+				Assert.InRange(speed / 256, 7, 12);
 			Assert.Equal((cp.RaPlusSpeed / 256).ToString("F"), Control<Label>("labelRAPlusSpeedValue").Text);
 			Assert.True(File.Exists(file));
 
 			// guiding holds the star near its target while the sky drifts 1 px/s in RA and DEC
-			Type sky = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "ASCOM").GetType("ASCOM.DriverAccess.Sky");
 			Drift(sky, "X", 1.0);
 			Drift(sky, "Y", 1.0);
 			// unguided, the star would be 30 px off after 15 s
@@ -251,8 +257,8 @@ namespace iAG.Tests
 			Drift(sky, "X", 0.2);
 			Drift(sky, "Y", 0.1);
 			Control<TrackBar>("trackBarThreshold").Value = 0;
-			Control<ComboBox>("comboBoxDisplayStyle").SelectedIndex = 0;
 			Control<Button>("buttonGuide").PerformClick();
+			sky.GetField("Angle", all).SetValue(null, 0.0);
 			Assert.Equal(0, (int)TestHost.Get(form, "sysStatus"));
 
 			Control<Button>("buttonCalibrationReset").PerformClick();
@@ -287,6 +293,11 @@ namespace iAG.Tests
 			form.ExposureTimeCountArray = new[] { 2, 0, 0, 0, 0, 0, 0, 0 };
 			form.BeforeTimeExposure = 0;
 			form.AfterTimeExposure = 0;
+			// the graph saved per exposure into images/ (a folder that the program ships with)
+			string images = Path.Combine(iAG_Form.iAGPathName, "images");
+			Directory.CreateDirectory(images);
+			Array.ForEach(Directory.GetFiles(images), File.Delete);
+			form.IsSaveGraphImagePerExposure = true;
 			Control<Button>("buttonExposure").PerformClick();
 			TestHost.WaitFor(() => iAG_Form.exposureStatus == 3, 5000);
 			TestHost.WaitFor(() => iAG_Form.exposureStatus == 0, 15000);
@@ -294,6 +305,10 @@ namespace iAG.Tests
 			TestHost.WaitFor(() => File.ReadAllText(fixture.CommandLog).Length == 22, 5000);
 			Assert.Equal(new[] { "start", "start", "stop", "stop" }, File.ReadAllLines(fixture.CommandLog).OrderBy(l => l));
 			Assert.Equal(Color.FromKnownColor(KnownColor.Control), Control<Button>("buttonExposure").BackColor);
+			form.IsSaveGraphImagePerExposure = false;
+			Assert.NotEmpty(Directory.GetFiles(images, "iAGGraph_*.png"));
+			// the count shown at the end: 2/2
+			Assert.Equal(2, (int)typeof(iAG_Form).GetField("exposureCount", all).GetValue(null));
 		}
 
 		[Fact]
@@ -336,6 +351,54 @@ namespace iAG.Tests
 			TestHost.WaitFor(() => sw.ElapsedMilliseconds > 2500, 5000);
 			Assert.InRange(Math.Abs(Star().X - before.X), 5, 40);
 			panel.Close();
+		}
+
+		// a focuser that can be used, at 100, 5 per step: what the panel tells it
+		class RecordingFocuser : IFocuserControlPlugin
+		{
+			public List<string> Calls = new List<string>();
+			public string Name => "Recording";
+			public string FullName => Name;
+			public string SettingInfo => "";
+			public string Explanation => "";
+			public int InterfaceVersion => 1;
+			public bool CanUse => true;
+			public bool IsAbsolute => true;
+			public bool IsMoving => false;
+			public long Position => 100;
+			public double StepSize => 5;
+			public void Initialize(IiAGPluginHost host) { }
+			public void Activate() { }
+			public void Inactivate() { }
+			public void ShowConfig() { }
+			public void Move(int position) { Calls.Add("Move " + position); }
+			public void Stop() { Calls.Add("Stop"); }
+		}
+
+		[Fact]
+		public void OperationPanelMovesTheFocuserWhileAButtonIsHeld()
+		{
+			MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", all), up = typeof(Control).GetMethod("OnMouseUp", all);
+			// the Dummy focuser can't be used: its buttons are disabled
+			Control<Button>("buttonOperation").PerformClick();
+			Form panel = (Form)TestHost.Get(form, "formOperation");
+			Assert.False(panel.Controls.OfType<Button>().Single(b => b.Text == "Out").Enabled);
+			panel.Close();
+			IFocuserControlPlugin dummy = form.FocuserControlPlugins[form.NumberOfFocuserControlPlugin];
+			RecordingFocuser focuser = new RecordingFocuser();
+			form.FocuserControlPlugins[form.NumberOfFocuserControlPlugin] = focuser;
+			Control<Button>("buttonOperation").PerformClick();
+			panel = (Form)TestHost.Get(form, "formOperation");
+			Button inward = panel.Controls.OfType<Button>().Single(b => b.Text == "In");
+			mouse.Invoke(inward, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			TestHost.WaitFor(() => focuser.Calls.Count >= 2, 5000);
+			up.Invoke(inward, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			form.FocuserControlPlugins[form.NumberOfFocuserControlPlugin] = dummy;
+			panel.Close();
+			// a step in from where it is, again while held, then stopped
+			Assert.Equal("Move 95", focuser.Calls[0]);
+			Assert.Equal("Move 95", focuser.Calls[1]);
+			Assert.Equal("Stop", focuser.Calls.Last());
 		}
 
 		[Fact]

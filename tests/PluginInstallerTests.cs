@@ -107,7 +107,24 @@ namespace iAG.Tests
 				Assert.Equal("New 1.0.0", ok.Text);
 				Assert.Equal(1, ok.ImageIndex);
 				Assert.Equal(2, ng.ImageIndex);
+				ImageList images = Tree(form).ImageList;
+				Assert.NotEqual(((System.Drawing.Bitmap)images.Images[1]).GetPixel(8, 8), ((System.Drawing.Bitmap)images.Images[2]).GetPixel(8, 8));
+				// a plugin's row shows its explanation, every kind's row clears it
+				Label explanation = (Label)formType.GetField("labelExplanation", all).GetValue(form);
+				foreach (string kind in new[] { "CaptureDevice", "ExposureControl", "FocuserControl", "Graph", "ProcessingFilter", "TelescopeControl" })
+				{
+					Press(form, ok);
+					Assert.Equal("test", explanation.Text);
+					Press(form, Tree(form).Nodes.Find(kind, true).Single());
+					Assert.Equal("", explanation.Text);
+				}
 			}
+		}
+
+		void Press(Form form, TreeNode node)
+		{
+			System.Drawing.Rectangle b = node.Bounds;
+			formType.GetMethod("treeViewPlugin_MouseDown", all).Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, b.X + 2, b.Y + b.Height / 2, 0) });
 		}
 
 		[Fact]

@@ -102,6 +102,8 @@ namespace com.bridenia.iAG
             pfPlugins = iAGF.ProcessingFilterPlugins;
             pfEnabledPluginList = iAGF.ProcessingFilterPluginList;
             pfDisabledPluginList = iAGF.ProcessingFilterPluginDisabledList;
+            listBoxSelectedProcessingFilter.Items.Clear();
+            listBoxProcessingFilterPlugin.Items.Clear();
             if (pfPlugins.Length > 0)
             {
                 if (pfEnabledPluginList.Count > 0)
@@ -141,6 +143,7 @@ namespace com.bridenia.iAG
 
             // graph
             this.grPlugins = iAGF.GraphPlugins;
+            comboBoxGraphPlugin.Items.Clear();
             if (grPlugins.Length > 0)
             {
                 foreach (com.bridenia.iAG.Graph.IGraphPlugin grp in grPlugins)
@@ -170,6 +173,7 @@ namespace com.bridenia.iAG
 
             // Sound Setting
             string[] files = Directory.GetDirectories((iAG_Form.iAGPathName + "\\sounds\\"));
+            this.comboBoxSoundStyle.Items.Clear();
             int k = 0;
             foreach (string file in files)
             {
@@ -217,6 +221,7 @@ namespace com.bridenia.iAG
 
             // IO
             this.tcPlugins = iAGF.TelescopeControlPlugins;
+            this.comboBoxTelescopeControlPlugins.Items.Clear();
             if (this.tcPlugins.Length > 0)
             {
                 foreach (com.bridenia.iAG.IO.ITelescopeControlPlugin tcp in this.tcPlugins)
@@ -230,6 +235,7 @@ namespace com.bridenia.iAG
 
             // Exposure
             this.exPlugins = iAGF.ExposureControlPlugins;
+            this.comboBoxExposureControlPlugin.Items.Clear();
             if (this.exPlugins.Length > 0)
             {
                 foreach (com.bridenia.iAG.IO.IExposureControlPlugin exp in this.exPlugins)

@@ -27,7 +27,7 @@ namespace com.bridenia.iAG {
 
 			//プレビュー時画素値を下げる
 			int threshold;
-			if (!canDirectPreview && isPreview) {
+			if (!canDirectPreview && isPreview && sysStatus != 1 && sysStatus != 2) {
 				threshold = 0;
 			} else {
 				threshold = trackBarThreshold.Value;
@@ -729,7 +729,7 @@ namespace com.bridenia.iAG {
 						break;
 					case 4:
 						if (isSaveGraphImagePerExposure) {
-							pictureBoxGraph.Image.Save(iAGPathName + @"\images\iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png", System.Drawing.Imaging.ImageFormat.Png);
+							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
 						if (targetGeoX + shiftPerExposure > guideWidth && targetGeoX + shiftPerExposure < 640 - guideWidth) {
 							targetGeoX += shiftPerExposure;
@@ -754,7 +754,7 @@ namespace com.bridenia.iAG {
 						break;
 					case -1:
 						if (isSaveGraphImagePerExposure) {
-							pictureBoxGraph.Image.Save(iAGPathName + @"\images\iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png", System.Drawing.Imaging.ImageFormat.Png);
+							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
 						noticeFlag &= ~1;
 						graphPlugins[numberOfGraphPlugin].NoticeStatus(0);

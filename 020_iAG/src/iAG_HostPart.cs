@@ -259,9 +259,17 @@ namespace com.bridenia.iAG
 
 		public void LoadCalibrationParameter()
 		{
-			using (FileStream fs = new FileStream(Path.Combine(iAGPathName, PREVIOUS_CALIBRATION_PARAMETER_FILE_NAME), FileMode.Open))
+			try
 			{
-				calibrationParameter = (CalibrationParameter)new BinaryFormatter().Deserialize(fs);
+				using (FileStream fs = new FileStream(Path.Combine(iAGPathName, PREVIOUS_CALIBRATION_PARAMETER_FILE_NAME), FileMode.Open))
+				{
+					calibrationParameter = (CalibrationParameter)new BinaryFormatter().Deserialize(fs);
+				}
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(e.Message, iAGTextResource.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			calibrationParameter.ThresholdPixelPlus256 = (int)(calibrationParameter.ThresholdPixel * 91.0);
 			calibrationParameter.ThresholdPixelMinus256 = (int)(calibrationParameter.ThresholdPixel * -91.0);
@@ -322,8 +330,9 @@ namespace com.bridenia.iAG
 			int pulsOn = expArray[shots];
 			IExposureControlPlugin ecp = exposurePlugins[numberOfExposurePlugin];
 			exposureMax = shots;
-			for (exposureCount = 1; exposureCount <= shots && exposureStatus >= 0; exposureCount++)
+			for (exposureCount = 0; exposureCount < shots && exposureStatus >= 0; )
 			{
+				exposureCount++;
 				exposureFullTime = expArray[exposureCount - 1] * 1000;
 				exposureElapsedTime = 0;
 

@@ -63,33 +63,63 @@ namespace com.bridenia.iAG
 	public class FormOperation : Form
 	{
 		private ITelescopeControlPlugin telescopeControl;
+		private IFocuserControlPlugin focuserControl;
+		private Timer focuserTimer = new Timer();
+		private int focuserDirection;
 
 		public FormOperation(ITelescopeControlPlugin tcp, IFocuserControlPlugin fcp, bool isRaReverse, bool isDecReverse)
 		{
 			telescopeControl = tcp;
+			focuserControl = fcp;
+			focuserTimer.Interval = 200;
+			focuserTimer.Tick += delegate { moveFocuser(); };
 			// the reverse flags swap the screen direction of the buttons
 			addButton("DEC+", 70, 10, isDecReverse ? Direction.DecNegative : Direction.DecPositive);
 			addButton("RA-", 10, 50, isRaReverse ? Direction.RaPositive : Direction.RaNegative);
 			addButton("RA+", 130, 50, isRaReverse ? Direction.RaNegative : Direction.RaPositive);
 			addButton("DEC-", 70, 90, isDecReverse ? Direction.DecPositive : Direction.DecNegative);
+			addFocuserButton("In", 10, 140, -1);
+			addFocuserButton("Out", 130, 140, 1);
 			Text = "Operation";
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
-			ClientSize = new Size(190, 130);
+			ClientSize = new Size(190, 180);
 			if (!telescopeControl.CanOnOffIndependentControl)
 			{
 				Text += " (" + telescopeControl.Name + ": not supported)";
 			}
 		}
 
-		private void addButton(string text, int x, int y, Direction direction)
+		private Button newButton(string text, int x, int y)
 		{
 			Button button = new Button();
 			button.Text = text;
 			button.Location = new Point(x, y);
 			button.Size = new Size(50, 30);
+			Controls.Add(button);
+			return button;
+		}
+
+		private void addButton(string text, int x, int y, Direction direction)
+		{
+			Button button = newButton(text, x, y);
 			button.MouseDown += delegate { telescopeControl.StartMoving(direction); };
 			button.MouseUp += delegate { telescopeControl.StopMoving(); };
-			Controls.Add(button);
+		}
+
+		// the focuser moves step by step while its button is held (-1: in, 1: out)
+		private void addFocuserButton(string text, int x, int y, int direction)
+		{
+			Button button = newButton(text, x, y);
+			button.Enabled = focuserControl.CanUse;
+			button.MouseDown += delegate { focuserDirection = direction; moveFocuser(); focuserTimer.Start(); };
+			button.MouseUp += delegate { focuserTimer.Stop(); focuserControl.Stop(); };
+		}
+
+		// one step: to the next position of an absolute focuser, by a step's count of a relative one
+		private void moveFocuser()
+		{
+			int step = (int)(focuserDirection * focuserControl.StepSize);
+			focuserControl.Move(focuserControl.IsAbsolute ? (int)focuserControl.Position + step : step);
 		}
 	}
 

@@ -92,7 +92,7 @@ namespace com.bridenia.iAG.PluginManager
             // imageListPluginMgr
             // 
             this.imageListPluginMgr.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListPluginMgr.ImageStream")));
-            this.imageListPluginMgr.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
+            this.imageListPluginMgr.Images.AddRange(new System.Drawing.Image[] { plainImage(System.Drawing.Color.Khaki), plainImage(System.Drawing.Color.LimeGreen), plainImage(System.Drawing.Color.Red) });
             this.imageListPluginMgr.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListPluginMgr.Images.SetKeyName(0, "folder.png");
             this.imageListPluginMgr.Images.SetKeyName(1, "plugin_icon.png");

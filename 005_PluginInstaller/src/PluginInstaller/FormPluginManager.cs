@@ -45,6 +45,17 @@ namespace com.bridenia.iAG.PluginManager
             }
         }
 
+        // a placeholder image of one colour for the tree: folder, plugin, NG plugin
+        private static System.Drawing.Bitmap plainImage(System.Drawing.Color color)
+        {
+            System.Drawing.Bitmap image = new System.Drawing.Bitmap(16, 16);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
+            {
+                g.Clear(color);
+            }
+            return image;
+        }
+
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -433,10 +444,12 @@ namespace com.bridenia.iAG.PluginManager
             if (this.treeViewPlugin.SelectedNode!=null) {
                 TreeNode t = this.treeViewPlugin.SelectedNode;
                 string name = t.Name;
-                if (name != TELESCOPE_CONTROL_PLUGIN_PREFIX_NAME
+                if (name != CAPTURE_DEVICE_PLUGIN_PREFIX_NAME
+                     && name != TELESCOPE_CONTROL_PLUGIN_PREFIX_NAME
                      && name != GRAPH_PLUGIN_PREFIX_NAME
                      && name != EXPOSURE_CONTROL_PLUGIN_PREFIX_NAME
                      && name != PROCESSING_FILTER_PLUGIN_PREFIX_NAME
+                     && name != FOCUSER_CONTROL_PLUGIN_PREFIX_NAME
                      && name != "Plugin")
                 {
                     for (int i = (xmlInfoList.Count) - 1; i >= 0; i--)
