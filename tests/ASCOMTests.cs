@@ -98,13 +98,16 @@ namespace iAG.Tests
 		}
 
 		[Theory]
-		[InlineData(true)]
-		[InlineData(false)]
-		public void MountMovesTheStarByRateAndTime(bool pulseGuide)
+		[InlineData(true, true)]
+		[InlineData(true, false)]
+		[InlineData(false, true)]
+		public void MountMovesTheStarByRateAndTime(bool pulseGuide, bool isPulseGuiding)
 		{
 			Mount(pulseGuide);
 			TestHost.Set(mount, "ProgID", "ASCOM.StandIn.Telescope");
 			mount.Activate();
+			// a driver without IsPulseGuiding: the plugin locks the axes itself while it pulses
+			TestHost.Set(mount, "canUseIsPulseGuiding", isPulseGuiding);
 			// rate change guide: the RA/DEC rates set count in guide rates on the stand-in
 			double ra = pulseGuide ? 1 : (double)TestHost.Get(mount, "RaRate"), dec = pulseGuide ? 1 : (double)TestHost.Get(mount, "DecRate");
 			AssertMoved(TestHost.Get(mount, "telescope"), () =>
@@ -113,6 +116,33 @@ namespace iAG.Tests
 				Wait(() => !mount.IsRaLocked && !mount.IsDecLocked);
 			}, 0.8 * ra, -0.5 * dec);
 			mount.Inactivate();
+		}
+
+		// runs a step; each message box that it shows is answered, and its text kept
+		static List<string> Answered(Action step)
+		{
+			List<string> shown = new List<string>();
+			using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				t.Tick += (s, e) =>
+				{
+					Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+					if (f == null) return;
+					shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+					f.DialogResult = DialogResult.OK;
+				};
+				t.Start();
+				step();
+			}
+			return shown;
+		}
+
+		[Fact]
+		public void MountWhoseDriverCannotBeCreatedShowsWhyAndStaysUp()
+		{
+			Mount(true);
+			TestHost.Set(mount, "ProgID", "ASCOM.NoSuch.Telescope");
+			Assert.Equal(new[] { "Error Occured:Cannot create the driver ASCOM.NoSuch.Telescope" }, Answered(mount.Activate));
 		}
 
 		// the Operation panel's buttons: held, the mount moves at its RA/DEC rates the way Move sends it
@@ -139,6 +169,8 @@ namespace iAG.Tests
 		{
 			ActiveCamera();
 			ITelescopeControlPlugin onCamera = TestHost.Load<ITelescopeControlPlugin>("TelescopeControl", "TelescopeControlOnCamera.dll");
+			// before iAG hands it the camera, it stands by and is inactivated with nothing to stop
+			onCamera.Inactivate();
 			onCamera.Activate();
 			onCamera.OnCameraCaptureDevice = camera;
 			object driver = TestHost.Get(camera, "camera");

@@ -154,6 +154,13 @@ namespace iAG.Tests
 				TreeNode node = Tree(form).Nodes.Find("FocuserControl_Test", true).Single();
 				Assert.False(Directory.Exists(Path.Combine(dir, "temp")));
 
+				// a package that lacks a file its descriptor names is refused before the installed plugin is touched
+				Click(form, "buttonAdd", Package("FocuserControlTestInfo.xml", Descriptor("Test", "FocuserControl", "1", "FocuserControlTest.dll", "Missing.dll"),
+					"FocuserControlTest.dll", "new"));
+				Assert.Contains("not in the package", shown.Last());
+				Assert.Equal("not a real DLL", File.ReadAllText(Path.Combine(kind, "FocuserControlTest.dll")));
+				Assert.Same(node, Tree(form).Nodes.Find("FocuserControl_Test", true).Single());
+
 				Tree(form).SelectedNode = node;
 				Click(form, "buttonRemove");
 				Assert.Empty(Directory.GetFiles(kind));

@@ -42,6 +42,24 @@ namespace iAG.Tests
 		}
 
 		[Fact]
+		public void MovingAverageShrinksItsWindowWhenItsOrderIsLowered()
+		{
+			IProcessingFilterPlugin f = TestHost.Load<IProcessingFilterPlugin>("ProcessingFilter", "ProcessingFilterMovingAverage.dll");
+			f.Activate();
+			TestHost.Set(f, "OrderMA", 4);
+			foreach (long g in new long[] { 9000, 9000, 9000, 300, 300 })
+			{
+				// the config dialog lowers the order to 2 while the filter runs
+				if (g == 300) TestHost.Set(f, "OrderMA", 2);
+				f.InputRAValue = g;
+				f.InputDECValue = g;
+				f.Correct();
+			}
+			Assert.Equal(300, f.OutputRAValue);
+			Assert.Equal(300, f.OutputDECValue);
+		}
+
+		[Fact]
 		public void KalmanFilterSmoothsAndFollowsAStep()
 		{
 			long[] o = Filter("ProcessingFilterKalmanFilter.dll", Enumerable.Repeat(2560L, 30).ToArray());
@@ -121,6 +139,13 @@ namespace iAG.Tests
 			Assert.InRange(sw.ElapsedMilliseconds, 600, 900);
 			Assert.NotEqual(Color.Red, ((Label)TestHost.Get(dm, "labelRAMinus")).BackColor);
 			tc.Inactivate();
+			// inactivated during a move: the move ends without the closed window, and releases its lock
+			tc.Activate();
+			tc.Move(300, 0);
+			TestHost.WaitFor(() => tc.IsRaLocked);
+			tc.Inactivate();
+			System.Threading.Thread.Sleep(500);
+			Assert.False(tc.IsRaLocked);
 		}
 	}
 }

@@ -114,7 +114,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterMovingAverage
                 }
                 estimateRa = ma / n;
 
-                if (raList.Count >= orderMA) raList.RemoveAt(0);
+                while (raList.Count >= orderMA) raList.RemoveAt(0);
             }
             else
             {
@@ -141,7 +141,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterMovingAverage
                 }
                 estimateDec = maDec / n;
 
-                if (decList.Count >= orderMA) decList.RemoveAt(0);
+                while (decList.Count >= orderMA) decList.RemoveAt(0);
             }
             else
             {
@@ -317,6 +317,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterMovingAverage
 
             FormConfig f = new FormConfig(this);
             f.ShowDialog();
+            f.Dispose();
             this.saveConfig();
 
         }

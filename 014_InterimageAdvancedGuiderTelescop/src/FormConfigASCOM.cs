@@ -58,7 +58,9 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
             }
             else
             {
-                tc.ProgID = ASCOM.DriverAccess.Telescope.Choose(tc.ProgID);
+                // the chooser answers "" when it is cancelled: the driver chosen before stays
+                string progID = ASCOM.DriverAccess.Telescope.Choose(tc.ProgID);
+                if (progID != "") tc.ProgID = progID;
             }
             labelProgID.Text = tc.ProgID;
         }

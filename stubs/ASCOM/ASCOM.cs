@@ -6,7 +6,8 @@
 // ASCOM_DRIFT_X, ASCOM_DRIFT_Y (px/s). A pulse moves it at ASCOM_GUIDE_RATE (px/s) for its
 // duration: West +x, East -x, North +y, South -y, turned by ASCOM_ANGLE (degrees). A RA/DEC rate
 // set on the mount moves it at rate x ASCOM_GUIDE_RATE while set (negative RA rate = West).
-// Each pulse and rate change is written to standard error.
+// Each pulse and rate change is written to standard error. One driver of each kind is registered
+// (ASCOM.StandIn.Camera, ASCOM.StandIn.Telescope): the chooser gives it, another ProgID can't be created.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -106,7 +107,11 @@ namespace ASCOM.DriverAccess
         const string PROG_ID = "ASCOM.StandIn.Camera";
         double pulseEnd, exposureEnd = double.MaxValue;
 
-        public Camera(string progID) { }
+        // as a driver that is not registered, another ProgID can't be created
+        public Camera(string progID)
+        {
+            if (progID != PROG_ID) throw new Exception("Cannot create the driver " + progID);
+        }
 
         public static string Choose(string progID)
         {
@@ -181,7 +186,10 @@ namespace ASCOM.DriverAccess
         const string PROG_ID = "ASCOM.StandIn.Telescope";
         double pulseEnd, raRate, decRate;
 
-        public Telescope(string progID) { }
+        public Telescope(string progID)
+        {
+            if (progID != PROG_ID) throw new Exception("Cannot create the driver " + progID);
+        }
 
         public static string Choose(string progID)
         {

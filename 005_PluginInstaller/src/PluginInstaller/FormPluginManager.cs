@@ -107,7 +107,11 @@ namespace com.bridenia.iAG.PluginManager
                         PluginXmlInfo newXmlInfo = getPluginXmlInfo(infoFile);
 
                         // ファイルがあるかどうか
-                        checkFileExist(newXmlInfo, Path.GetDirectoryName(infoFile));
+                        if (!checkFileExist(newXmlInfo, Path.GetDirectoryName(infoFile)))
+                        {
+                            MessageBox.Show("Aborted: Adding Plugin. A file of Info.xml is not in the package.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
 
                         string pluginRootPath = iAGPathName + "\\plugin";
                         if (!isInsideDirectory(pluginRootPath + "\\" + newXmlInfo.PluginType, pluginRootPath))
@@ -199,6 +203,7 @@ namespace com.bridenia.iAG.PluginManager
         {
             treeViewPlugin.Focus();
             TreeNode t = this.treeViewPlugin.SelectedNode;
+            if (t == null) return;
             string name = t.Name;
             if (name != CAPTURE_DEVICE_PLUGIN_PREFIX_NAME
                  && name != TELESCOPE_CONTROL_PLUGIN_PREFIX_NAME
@@ -384,7 +389,7 @@ namespace com.bridenia.iAG.PluginManager
             } catch(Exception e) {
                 MessageBox.Show(e.Message);
             }
-            reader.Close();
+            if (reader != null) reader.Close();
             pxi.InfoFilePath = _path;
             return pxi;
         }

@@ -247,6 +247,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterKalmanFilter {
     public void ShowConfig() {
       FormConfig fc = new FormConfig(this);
       fc.ShowDialog();
+      fc.Dispose();
       saveConfig();
     }
 

@@ -118,7 +118,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlOnCamera
 			{
 				// wait 10 sec
 				Thread.Sleep(100);
-				if(!captureDevice.IsDecLocked && !captureDevice.IsRaLocked)
+				if(!this.isSetCaptureDevice || (!captureDevice.IsDecLocked && !captureDevice.IsRaLocked))
 					break;
 			}
 			this.StopMoving();
@@ -126,13 +126,13 @@ namespace com.bridenia.iAG.IO.TelescopeControlOnCamera
 
 		public void StartMoving(Direction direction)
 		{
-			if (this.captureDevice.CanOnOffIndependentControl)
+			if (this.CanOnOffIndependentControl)
 				this.captureDevice.StartMoving(direction);
 		}
 
 		public void StopMoving()
 		{
-			if (this.captureDevice.CanOnOffIndependentControl)
+			if (this.CanOnOffIndependentControl)
 				this.captureDevice.StopMoving();
 		}
 

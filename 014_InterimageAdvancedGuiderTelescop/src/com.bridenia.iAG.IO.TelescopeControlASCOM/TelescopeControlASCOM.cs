@@ -148,6 +148,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
                 }
 
                 MessageBox.Show("Error Occured:" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             
             
@@ -696,12 +697,14 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
 
                         if ((isRaLocked == false) && (raTime != 0))
                         {
+                            isRaLocked = STATUS_LOCKED;
                             Thread WorkerThreadRa = new Thread(new ParameterizedThreadStart(AsyncPulseGuideRaWithoutIsPulseGuding));
                             WorkerThreadRa.Start(portableGuideInformation);
                         }
 
                         if ((isDecLocked == false) && (decTime != 0))
                         {
+                            isDecLocked = STATUS_LOCKED;
                             Thread WorkerThreadDec = new Thread(new ParameterizedThreadStart(AsyncPulseGuideDecWithoutIsPulseGuding));
                             WorkerThreadDec.Start(portableGuideInformation);
                         }
@@ -1049,6 +1052,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
         {
             ASCOM.DriverAccess.Telescope tl = new ASCOM.DriverAccess.Telescope(progID);
             tl.SetupDialog();
+            tl.Dispose();
         }
 
         //==========GENERAL
@@ -1365,7 +1369,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
 
                     isRaLocked = STATUS_LOCKED;
 
-                    ts.PulseGuide(GuideDirections.guideEast, raTimeValue);
+                    ts.PulseGuide(GuideDirections.guideWest, raTimeValue);
 
                 }//int raTimeValue > 0
 
@@ -1385,7 +1389,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
 
                     isRaLocked = STATUS_LOCKED;
 
-                    ts.PulseGuide(GuideDirections.guideWest, raTimeValue);
+                    ts.PulseGuide(GuideDirections.guideEast, raTimeValue);
 
                 }//int raTimeValue < 0
 

@@ -143,7 +143,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 		{
 			if(commandForStart!=""){
 		    try{
-			Process.Start(psInfoForStart);
+			using(Process.Start(psInfoForStart)){}
 			}catch(Exception e){
 			    if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,"ERROR Occured in Starting Exposure.");
 				if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,e.StackTrace);
@@ -155,7 +155,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 		{
 			if(commandForStop!=""){
 				try{
-				Process.Start(psInfoForStop);
+				using(Process.Start(psInfoForStop)){}
 				}catch(Exception e){
 					if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,"ERROR Occured in Stopping Exposure.");
 					if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,e.StackTrace);

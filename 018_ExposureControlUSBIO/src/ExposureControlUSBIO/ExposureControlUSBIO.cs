@@ -144,7 +144,7 @@ namespace com.bridenia.iAG.IO.ExposureControlUSBIO
 
         public void ShowConfig()
         {
-            new FormConfig(this).ShowDialog();
+            using (FormConfig f = new FormConfig(this)) f.ShowDialog();
             this.saveConfig();
         }
 

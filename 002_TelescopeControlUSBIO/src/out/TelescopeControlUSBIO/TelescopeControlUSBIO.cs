@@ -35,6 +35,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
         private static volatile bool isLocked;
         private static volatile bool isRaLocked;
         private static volatile bool isDecLocked;
+        private static readonly object portLock = new object();
 
         #endregion
 
@@ -232,6 +233,23 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
 
         #region Private or Protected Method
 
+        // waits until no worker uses the port, then takes it (the check and the set are one step)
+        private static void lockPort()
+        {
+            while (true)
+            {
+                lock (portLock)
+                {
+                    if (!isLocked)
+                    {
+                        isLocked = true;
+                        return;
+                    }
+                }
+                Thread.Sleep(5);
+            }
+        }
+
         private static void DecCtlWorker(Object o)
         {
             int time = (int)o;
@@ -250,8 +268,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 ctl = usbioDecMinusOn;
             }
 
-            while (isLocked) Thread.Sleep(5);
-            isLocked = true;
+            lockPort();
 
             sts = USBIO.uio_inp(ref data,1,0);
             if( sts != 0 || data == 0)
@@ -300,8 +317,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 isLocked = false;
             }
 
-            while (isLocked) Thread.Sleep(5);
-            isLocked = true;
+            lockPort();
             
             sts = USBIO.uio_inp(ref data,1,0);
             if( sts != 0 || data == 0)
@@ -352,8 +368,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 ctl = usbioRaMinusOn;
             }
 
-            while (isLocked) Thread.Sleep(5);
-            isLocked = true;
+            lockPort();
 
             sts = USBIO.uio_inp(ref data, 1,0);
             if( sts != 0 || data == 0)
@@ -402,8 +417,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 isLocked = false;
             }
 
-            while (isLocked) Thread.Sleep(5);
-            isLocked = true;
+            lockPort();
             sts = USBIO.uio_inp(ref data, 1,0);
             if( sts != 0 || data == 0)
             {

@@ -94,12 +94,13 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
       if ( t > 0 ){
         this.Invoke( new moveRaDelegate( raPlusOn ) );
         System.Threading.Thread.Sleep( t );
-        this.Invoke( new moveRaDelegate( raPlusOff ) );
+        // the form is gone once the plugin is inactivated
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raPlusOff ) );
       }
       if ( t < 0 ){
         this.Invoke( new moveRaDelegate( raMinusOn ) );
         System.Threading.Thread.Sleep( t * -1 );
-        this.Invoke( new moveRaDelegate( raMinusOff ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raMinusOff ) );
       }
     }
 
@@ -108,12 +109,12 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
       if ( t > 0 ){
         this.Invoke( new moveRaDelegate( decPlusOn ) );
         System.Threading.Thread.Sleep( t );
-        this.Invoke( new moveRaDelegate( decPlusOff ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decPlusOff ) );
       }
       if ( t < 0 ){
         this.Invoke( new moveRaDelegate( decMinusOn ) );
         System.Threading.Thread.Sleep( t * -1 );
-        this.Invoke( new moveRaDelegate( decMinusOff ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decMinusOff ) );
       }
     }
 

@@ -94,6 +94,8 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
 
     public void Inactivate() {
       dm.Dispose();
+      // a move still running ends without lighting off its label: its lock is released here
+      StandBy();
 
       if ( isLoggingEnable ){
         telescopeControlHost.Logging(

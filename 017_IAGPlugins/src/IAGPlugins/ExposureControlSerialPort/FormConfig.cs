@@ -42,7 +42,8 @@ namespace com.bridenia.iAG.IO.ExposureControlSerialPort
             else
             {
                 MessageBox.Show("Cannot Find any COM port.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.Close();
+                // closed once it is shown: a form closed before it has a window is disposed, and can't be shown
+                this.Load += delegate { this.Close(); };
             }
             checkBoxIsUseRTS.Checked = host.IsUseRTS;
             checkBoxIsUseDTR.Checked = host.IsUseDTR;
