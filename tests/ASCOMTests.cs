@@ -137,12 +137,18 @@ namespace iAG.Tests
 			return shown;
 		}
 
+		// a driver that can't be created: the mount shows why and goes on, the camera's activation fails with the reason (iAG shows it and ends)
 		[Fact]
-		public void MountWhoseDriverCannotBeCreatedShowsWhyAndStaysUp()
+		public void DriverThatCannotBeCreatedIsShownAsTheError()
 		{
 			Mount(true);
 			TestHost.Set(mount, "ProgID", "ASCOM.NoSuch.Telescope");
 			Assert.Equal(new[] { "Error Occured:Cannot create the driver ASCOM.NoSuch.Telescope" }, Answered(mount.Activate));
+			camera = TestHost.Load<ICaptureDevicePlugin>("CaptureDevice", "CaptureDeviceASCOM.dll");
+			TestHost.Set(camera, "isFirst", false);
+			TestHost.Set(camera, "progID", "ASCOM.NoSuch.Camera");
+			Assert.Equal("Cannot create the driver ASCOM.NoSuch.Camera",
+				Assert.Throws<Exception>(() => Answered(() => camera.Activate(0, null, 640, 480, IntPtr.Zero))).Message);
 		}
 
 		// the Operation panel's buttons: held, the mount moves at its RA/DEC rates the way Move sends it

@@ -303,6 +303,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
         public void ShowConfig() {
             GraphTimeGapStatisticsConfig gtgsc = new GraphTimeGapStatisticsConfig(this);
             gtgsc.ShowDialog();
+            gtgsc.Dispose();
             setColor();
             this.saveConfig();
         }

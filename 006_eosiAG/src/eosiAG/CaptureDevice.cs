@@ -39,6 +39,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
             width_ = widthDevice_ = videoInfoHeader_.BmiHeader.Width;
             height_ = heightDevice_ = videoInfoHeader_.BmiHeader.Height;
 
+            expectedBufferLength = widthDevice_ * heightDevice_ * 3;
         }
 
         public void Activate(Panel previewPanel, int width, int height, IntPtr inHandle)
@@ -72,7 +73,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
             {            
                 byte[] buffer = new byte[size];
                 GCHandle hand = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                int addrOfPinnedObject = (int)hand.AddrOfPinnedObject();
+                long addrOfPinnedObject = (long)hand.AddrOfPinnedObject();
 
                 sampleGrabber_.GetCurrentBuffer(ref size, (IntPtr)addrOfPinnedObject);
 
@@ -84,9 +85,11 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
                                       new IntPtr(addrOfPinnedObject));
 
                 System.Threading.Thread.Sleep(5);
+                // the frame on the pinned buffer is only read into the image that is returned
+                Bitmap frame = toReturn;
                 try
                 {
-                    toReturn = new Bitmap(toReturn, width_, height_);
+                    toReturn = new Bitmap(frame, width_, height_);
                 }
                 catch (Exception exc)
                 {
@@ -102,11 +105,12 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
                     //Draw black image 
                     using (Graphics g = Graphics.FromImage(toReturn))
                     {
-                        g.FillRectangle(new SolidBrush(Color.Black), 0, 0, width_, height_);
+                        g.FillRectangle(Brushes.Black, 0, 0, width_, height_);
                     }
                 }
                 finally
                 {
+                    frame.Dispose();
                     hand.Free();
                 }
             }          
@@ -124,7 +128,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
                 //Draw black image 
                 using (Graphics g = Graphics.FromImage(toReturn))
                 {
-                    g.FillRectangle(new SolidBrush(Color.Black), 0, 0, width_, height_);
+                    g.FillRectangle(Brushes.Black, 0, 0, width_, height_);
                 }
             }            
 

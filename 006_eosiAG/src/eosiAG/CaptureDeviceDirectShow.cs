@@ -239,6 +239,11 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
             object tmp = (object)camera.SpecifyPropertyPages;
             hr = OleCreatePropertyFrame(_handle, 30, 30, null, 1,
                 ref tmp, caGUID.cElems, caGUID.pElems, 0, 0, IntPtr.Zero);
+            Marshal.FreeCoTaskMem(caGUID.pElems);
+            if (hr != 0)
+            {
+                Marshal.ThrowExceptionForHR(hr);
+            }
 
             return;
         }

@@ -433,6 +433,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
         {
             GraphTimeGapConfig graphTimeGapConfig = new GraphTimeGapConfig(this);
             graphTimeGapConfig.ShowDialog();
+            graphTimeGapConfig.Dispose();
             this.setColor();
             this.saveConfig();
         }
@@ -539,12 +540,12 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
         }
         private void initializeLeftGarphArea(PictureBox pbGraph)
         {
-            clearLeftGraph(Graphics.FromImage(pbGraph.Image));
+            using (Graphics g = Graphics.FromImage(pbGraph.Image)) clearLeftGraph(g);
             pbGraph.Refresh();
         }
         private void initializeRightGarphArea(PictureBox pbGraph)
         {
-            clearRightGraph(Graphics.FromImage(pbGraph.Image));
+            using (Graphics g = Graphics.FromImage(pbGraph.Image)) clearRightGraph(g);
             pbGraph.Refresh();
         }
 

@@ -397,6 +397,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
                 {
                     Graphics g = Graphics.FromImage(this.pictureBoxGraph.Image);
                     clearScatterGraph(g, 540, 0);
+                    g.Dispose();
                 }
                 isiAGExposuring = true;
             }
@@ -605,6 +606,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
             _gx.DrawArc(basePen, x + 8, y + 8, 64, 64, 0, 360);
             _gx.DrawString(Math.Pow(2, scatterPlotScale).ToString(), smallFont, lineBrush, x + 48, y + 41);
             _gx.DrawString(Math.Pow(2, scatterPlotScale + 1).ToString(), smallFont, lineBrush, x + 64, y + 41);
+            smallFont.Dispose();
         }
         #endregion
 

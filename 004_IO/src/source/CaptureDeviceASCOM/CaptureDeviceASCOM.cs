@@ -168,6 +168,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                     pluginHost.Logging( Loglevel.ERROR , e.StackTrace );
                 }
                 System.Windows.Forms.MessageBox.Show("Error Occured:" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
             try
             {
@@ -181,6 +182,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                     pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
                 }
                 System.Windows.Forms.MessageBox.Show("Error Occured:" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
             this.aduBit = camera.MaxADU ;
             this.imageHeight = camera.CameraYSize ;
@@ -258,6 +260,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                         }
                     }
                 }
+                tempBitmap.Dispose();
             }
             else
             {
@@ -422,6 +425,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
 		    System.Threading.Thread.Sleep(500);
             FormConfig tempForm = new FormConfig(this);
             tempForm.ShowDialog();
+            tempForm.Dispose();
 
 		    saveConfig();
 
