@@ -91,6 +91,31 @@ namespace iAG.Tests
 		}
 
 		[Fact]
+		public void WithNoExposurePluginOKSavesAndIAGGoesOn()
+		{
+			// every exposure plugin failed to start: its Config button does nothing, OK saves and iAG goes on without exposure
+			com.bridenia.iAG.IO.IExposureControlPlugin[] exposure = iag.ExposureControlPlugins;
+			int number = iag.NumberOfExposureControlPlugin, pulse = iag.PulsOnTime + 100;
+			TestHost.Set(iag, "exposurePlugins", new com.bridenia.iAG.IO.IExposureControlPlugin[0]);
+			TestHost.Set(iag, "canExposure", false);
+			try
+			{
+				Config(f =>
+				{
+					Click(f, "buttonExposurePluginConfig");
+					((NumericUpDown)C(f, "numericUpDownOnPulseTime")).Value = pulse;
+				});
+				Assert.Equal(pulse, iag.PulsOnTime);
+			}
+			finally
+			{
+				TestHost.Set(iag, "exposurePlugins", exposure);
+				iag.NumberOfExposureControlPlugin = number;
+				Config(f => { });
+			}
+		}
+
+		[Fact]
 		public void TelescopeControlChosenIsActive()
 		{
 			int ascom = iag.NumberOfTelescopeControlPlugin;

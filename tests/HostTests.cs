@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -31,34 +32,39 @@ namespace iAG.Tests
 			Assert.Equal(Math.Sqrt(3.2 / 4), lsm.Sigma, 6);
 		}
 
-		static int RaControl(int guideMode, bool isRaReverse, long dX256)
+		// raControlMotion or decControlMotion ("Ra", "Dec") on a gap
+		static int Control(string axis, int guideMode, bool isReverse, long d256)
 		{
 			iAG_Form f = (iAG_Form)FormatterServices.GetUninitializedObject(typeof(iAG_Form));
 			CalibrationParameter cp = new CalibrationParameter();
 			cp.ThresholdPixelPlus256 = 45;
 			cp.ThresholdPixelMinus256 = -45;
-			cp.RaPlusSpeed = 512;    // 2 px/s
-			cp.RaMinusSpeed = 1024;  // 4 px/s
+			TestHost.Set(cp, axis + "PlusSpeed", 512);    // 2 px/s
+			TestHost.Set(cp, axis + "MinusSpeed", 1024);  // 4 px/s
 			TestHost.Set(f, "calibrationParameter", cp);
 			TestHost.Set(f, "guideMode", guideMode);
 			TestHost.Set(f, "correctShift", 100);
-			TestHost.Set(f, "variableModeEffectiveRatio", 50);
-			TestHost.Set(f, "isRaReverse", isRaReverse);
-			return (int)typeof(iAG_Form).GetMethod("raControlMotion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { dX256 });
+			TestHost.Set(f, axis == "Ra" ? "variableModeEffectiveRatio" : "variableModeEffectiveDECRatio", 50);
+			TestHost.Set(f, "is" + axis + "Reverse", isReverse);
+			return (int)typeof(iAG_Form).GetMethod(axis.ToLower() + "ControlMotion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { d256 });
 		}
 
-		[Fact]
-		public void RaCorrectionTimeByGuideMode()
+		[Theory]
+		[InlineData("Ra")]
+		[InlineData("Dec")]
+		public void CorrectionTimeByGuideMode(string axis)
 		{
 			// inside the dead zone: no correction
-			Assert.Equal(0, RaControl(0, false, 40));
+			Assert.Equal(0, Control(axis, 0, false, 40));
 			// constant mode: the set time, against the gap
-			Assert.Equal(-100, RaControl(0, false, 512));
-			Assert.Equal(100, RaControl(0, false, -512));
+			Assert.Equal(-100, Control(axis, 0, false, 512));
+			Assert.Equal(100, Control(axis, 0, false, -512));
 			// variable mode: gap / speed of the direction that corrects it, by the ratio (50%)
-			Assert.Equal(-500, RaControl(1, false, 1024));   // 4 px by RA- at 4 px/s: 1000 ms
-			Assert.Equal(1000, RaControl(1, false, -1024));  // 4 px by RA+ at 2 px/s: 2000 ms
-			Assert.Equal(1000, RaControl(1, true, 1024));
+			Assert.Equal(-500, Control(axis, 1, false, 1024));   // 4 px by the minus direction at 4 px/s: 1000 ms
+			Assert.Equal(1000, Control(axis, 1, false, -1024));  // 4 px by the plus direction at 2 px/s: 2000 ms
+			// reversed, each gap is corrected by the other direction, at that direction's speed
+			Assert.Equal(1000, Control(axis, 1, true, 1024));
+			Assert.Equal(-500, Control(axis, 1, true, -1024));
 		}
 	}
 
@@ -84,6 +90,19 @@ namespace iAG.Tests
 			TestHost.Set(s, "IsDoneUpdated", true);
 			TestHost.Set(s, "ProgID", "ASCOM.StandIn.Telescope");
 			TestHost.ResetSettings(typeof(iAG_Form).Assembly);
+			// a plugin that failed at an earlier start is remembered as disabled: none is, at this one
+			s = TestHost.Settings(typeof(iAG_Form).Assembly);
+			foreach (string kind in new[] { "TelescopeControl", "ExposureControl", "FocuserControl", "CaptureDevice" })
+				TestHost.Set(s, "Disabled" + kind + "Plugins", "");
+			s.GetType().GetMethod("Save").Invoke(s, null);
+			foreach (string[] kind in FaultyPlugins)
+			{
+				string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", kind[0]);
+				CompilerParameters dll = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll", "System.Drawing.dll",
+					Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PluginHost.dll") }.Concat(kind.Skip(2).Select(d => Path.Combine(folder, d))).ToArray(), FaultyDll(kind[0]));
+				Assert.Empty(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(dll,
+					"public class Faulty : " + kind[1] + " { public Faulty() { throw new System.Exception(\"faulty\"); } } public class Working : " + kind[1] + " { }").Errors);
+			}
 
 			Timer t = new Timer { Interval = 200 };
 			t.Tick += delegate
@@ -98,12 +117,30 @@ namespace iAG.Tests
 			t.Start();
 			Form = new iAG_Form();
 			Form.Show();
+			// loaded: the other tests find the built plugins alone
+			foreach (string[] kind in FaultyPlugins)
+				File.Delete(FaultyDll(kind[0]));
 		}
 
 		static void choose(Form f, string combo, string name)
 		{
 			ComboBox c = (ComboBox)f.Controls.Find(combo, true)[0];
 			c.SelectedIndex = c.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith(name));
+		}
+
+		// a DLL of each kind whose first plugin can't be created and whose second can (each a copy of a plugin there):
+		// {kind, base class, its DLL and those the compiler needs}
+		public static readonly string[][] FaultyPlugins =
+		{
+			new[] { "TelescopeControl", "com.bridenia.iAG.IO.TelescopeControlXDummy.TelescopeControlXDummy", "TelescopeControlXDummy.dll" },
+			new[] { "ExposureControl", "global::ExposureControlXDummy.ExposureControlXDummy", "ExposureControlXDummy.dll" },
+			new[] { "FocuserControl", "com.bridenia.iAG.IO.FocuserControlXDummy.FocuserControlXDummy", "FocuserControlXDummy.dll" },
+			new[] { "CaptureDevice", "com.bridenia.iAG.IO.CaptureDeviceDirectShow.CaptureDeviceDirectShow", "CaptureDeviceDirectShow.dll", "DShowNET.dll" },
+		};
+
+		public static string FaultyDll(string kind)
+		{
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", kind, kind + "Faulty.dll");
 		}
 
 		public void Dispose()
@@ -200,6 +237,15 @@ namespace iAG.Tests
 		[Fact]
 		public void StartsWithTheStandInCameraAndShowsItsStarLive()
 		{
+			// of each kind's faulty DLL, the plugin that can't be created is left out and the next one is kept
+			List<string>[] enabled = { form.EnabledTCPluginDll, form.EnabledECPluginDll, form.EnabledFCPluginDll, form.CaptureDevicePluginEnabledList };
+			List<string>[] disabled = { form.DisabledTCPluginDll, form.DisabledECPluginDll, form.DisabledFCPluginDll, form.CaptureDevicePluginDisabledList };
+			for (int i = 0; i < 4; i++)
+			{
+				string faulty = Path.GetFileName(HostFixture.FaultyDll(HostFixture.FaultyPlugins[i][0]));
+				Assert.Equal(new[] { faulty }, disabled[i]);
+				Assert.Contains(faulty, enabled[i]);
+			}
 			Assert.StartsWith("ASCOM", Control<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
 			Assert.Equal("ASCOM", Control<ToolStripStatusLabel>("toolStripStatusLabelTelescopeControl").Text);
 			Assert.NotNull(Control<PictureBox>("pictureBoxGraph").Image);
@@ -432,7 +478,7 @@ namespace iAG.Tests
 			enabler.Show();
 			ListBox enabled = enabler.Controls.OfType<ListBox>().First();
 			Button disable = (Button)enabler.Controls.Find("buttonDisable", false)[0];
-			List<string> before = form.EnabledTCPluginDll.ToList();
+			List<string> before = form.EnabledTCPluginDll.ToList(), disabledBefore = form.DisabledTCPluginDll.ToList();
 			enabled.SelectedItem = "TelescopeControlXDummy.dll";
 			disable.PerformClick();
 			Assert.Contains("TelescopeControlXDummy.dll", form.DisabledTCPluginDll);
@@ -450,7 +496,33 @@ namespace iAG.Tests
 			form.EnabledTCPluginDll.Clear();
 			form.EnabledTCPluginDll.AddRange(before);
 			form.DisabledTCPluginDll.Clear();
+			form.DisabledTCPluginDll.AddRange(disabledBefore);
 			enabler.Close();
+		}
+
+		[Fact]
+		public void DeviceDialogWithNoExposurePluginHandsOnTheCamera()
+		{
+			// every exposure plugin failed to start: its Config button does nothing, OK hands on the camera chosen
+			IExposureControlPlugin[] exposure = form.ExposureControlPlugins;
+			string[] chosen = { "selectedCameraNum", "NumberOfTelescopeControlPlugin", "NumberOfFocuserControlPlugin", "NumberOfExposureControlPlugin" };
+			object[] before = chosen.Select(p => TestHost.Get(form, p)).ToArray();
+			TestHost.Set(form, "exposurePlugins", new IExposureControlPlugin[0]);
+			try
+			{
+				FormCameraSelect select = new FormCameraSelect(new List<string> { "camera", "another camera" }, form);
+				select.Show();
+				((ComboBox)select.Controls.Find("comboBoxCamera", true)[0]).SelectedIndex = 1;
+				((Button)select.Controls.Find("buttonECConfig", true)[0]).PerformClick();
+				((Button)select.Controls.Find("buttonOK", true)[0]).PerformClick();
+				Assert.Equal(1, TestHost.Get(form, "selectedCameraNum"));
+			}
+			finally
+			{
+				TestHost.Set(form, "exposurePlugins", exposure);
+				for (int i = 0; i < chosen.Length; i++)
+					TestHost.Set(form, chosen[i], before[i]);
+			}
 		}
 
 		[Fact]

@@ -307,7 +307,7 @@ namespace com.bridenia.iAG
             iAGF.NumberOfGraphPlugin = comboBoxGraphPlugin.SelectedIndex;
             iAGF.GraphPluginName = grPlugins[this.comboBoxGraphPlugin.SelectedIndex].Name;
             iAGF.NumberOfExposureControlPlugin = this.comboBoxExposureControlPlugin.SelectedIndex;
-            iAGF.ExposureControlPluginName = exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].Name;
+            if (this.exPlugins.Length > 0) iAGF.ExposureControlPluginName = exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].Name;
             iAG_Form.isPlaySound = this.checkBoxEnableSound.Checked;
             iAG_Form.soundPath = (string)this.comboBoxSoundStyle.SelectedItem;
             
@@ -560,7 +560,7 @@ namespace com.bridenia.iAG
 
         private void buttonExposurePluginConfig_Click(object sender, EventArgs e)
         {
-            this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].ShowConfig();
+            if (this.exPlugins.Length > 0) this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].ShowConfig();
         }
 
         private void comboBoxExposureControlPlugin_SelectedIndexChanged(object sender, EventArgs e)
@@ -597,6 +597,7 @@ namespace com.bridenia.iAG
                 {
                     System.Media.SoundPlayer player = new System.Media.SoundPlayer(soundfile);
                     player.PlaySync();
+                    player.Dispose();
                 }
             }
             catch
@@ -788,6 +789,7 @@ namespace com.bridenia.iAG
         {
             FormManualInput inputForm = new FormManualInput(iAGF);
             inputForm.ShowDialog();
+            inputForm.Dispose();
         }
 
         private void buttonCalibrationSave_Click(object sender, EventArgs e)

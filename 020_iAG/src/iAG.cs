@@ -599,7 +599,9 @@ namespace com.bridenia.iAG {
 						rgb[targetArray[s] + 2] = 255;
 					}
 
+					Image shownImage = pictureBox1.Image;
 					pictureBox1.Image = VideoCapture.ByteArrayToBitmap(rgb, tempLength, offsetXPlusLength);
+					if (shownImage != null) shownImage.Dispose();
 
 					switch (sysStatus) {
 						case 1: // Guide
@@ -685,7 +687,12 @@ namespace com.bridenia.iAG {
 					+ "\r\nBrightPixel : " + brightPixel.ToString();
 				labelMessage.Refresh();
 
-				pictureBox1.Image = new Bitmap(VideoCapture.ByteArrayToBitmap(rgb, focusAssistWidth, focusAssistWidth), 480, 480);
+				Image shownImage = pictureBox1.Image;
+				using (Bitmap frame = VideoCapture.ByteArrayToBitmap(rgb, focusAssistWidth, focusAssistWidth))
+				{
+					pictureBox1.Image = new Bitmap(frame, 480, 480);
+				}
+				if (shownImage != null) shownImage.Dispose();
 				pictureBox1.Refresh();
 			}
 			if(isEndOfTurn)

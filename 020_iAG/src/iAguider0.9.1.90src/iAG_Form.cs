@@ -162,8 +162,9 @@ namespace com.bridenia.iAG
 						if(tcpList.Count == pluginCount + 1)
 						{
 							tcpList.RemoveAt(tcpList.Count - 1);
-							pluginCount--;
 						}
+						// the next plugin takes this one's place in the list
+						pluginCount--;
 					}
 					pluginCount++;
 				}
@@ -177,6 +178,8 @@ namespace com.bridenia.iAG
 					logger.Error(e.Message);
 					logger.Error(e.StackTrace);
 				}
+				// there is no telescope control to start with
+				Environment.Exit(1);
 			}
 
 			// graphplugin load
@@ -253,7 +256,7 @@ namespace com.bridenia.iAG
 				PluginInfo[] plugins = PluginInfo.FindPlugins(EXPOSURE_CONTROL_PLUGIN_DLL_SERACH_PATH, EXPOSURE_CONTROL_PLUGIN_DLL_SEARCH_STRING, typeof(IO.IExposureControlPlugin),disabledECPluginDll);
 				List<IExposureControlPlugin>ecList = new List<IExposureControlPlugin>();
 
-				if(graphPlugins.Length <1)
+				if(plugins.Length <1)
 				{
 					MessageBox.Show(iAGTextResource.MsgCannotDetectECPlugin, iAGTextResource.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					Environment.Exit(1);
@@ -279,8 +282,9 @@ namespace com.bridenia.iAG
 						if(ecList.Count == pluginCount + 1)
 						{
 							ecList.RemoveAt(ecList.Count - 1);
-							pluginCount--;
 						}
+						// the next plugin takes this one's place in the list
+						pluginCount--;
 					}
 					pluginCount++;
 				}
@@ -324,8 +328,9 @@ namespace com.bridenia.iAG
 						if(fcList.Count == pluginCount + 1)
 						{
 							fcList.RemoveAt(fcList.Count - 1);
-							pluginCount--;
 						}
+						// the next plugin takes this one's place in the list
+						pluginCount--;
 					}
 					pluginCount++;
 				}
@@ -421,8 +426,9 @@ namespace com.bridenia.iAG
 						if(cdpList.Count == pluginCount + 1)
 						{
 							cdpList.RemoveAt(cdpList.Count - 1);
-							pluginCount--;
 						}
+						// the next plugin takes this one's place in the list
+						pluginCount--;
 						
 					}
 					

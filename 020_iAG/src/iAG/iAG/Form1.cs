@@ -44,6 +44,7 @@ namespace com.bridenia.iAG
                         targetGeoY256 = startTargetY256;
                         // ターゲットの位置が画像の端であると緊急停止したのと同等の処理へ移りRESETする。
                         buttonGuide.PerformClick();
+                        return;
 					}
 				}
 
@@ -291,7 +292,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//ここは間隔で移動距離に応じて動き変える動き
-						decCorrect = (int)((double)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10) / calibrationParameter.DecPlusSpeed);
+						decCorrect = (int)((double)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10) / (isDecReverse ? calibrationParameter.DecMinusSpeed : calibrationParameter.DecPlusSpeed));
 						break;
 					default:
 						decCorrect = correctShift * reverseFactor;
@@ -510,6 +511,7 @@ namespace com.bridenia.iAG
 			}
 			FormConfig fc = new FormConfig(this, isEnableGuide);
 			fc.ShowDialog();
+			fc.Dispose();
 			com.bridenia.iAG.Properties.Settings.Default.IsDoneUpdated = true;
 			if (!buttonGuide.Enabled)
 			{
@@ -530,7 +532,7 @@ namespace com.bridenia.iAG
 
 				graphPlugins[numberOfGraphPlugin].Activate(pictureBoxGraph);
 
-				if (exposurePlugins[numberOfExposurePlugin].CanUse)
+				if (exposurePlugins.Length > 0 && exposurePlugins[numberOfExposurePlugin].CanUse)
 				{
 					canExposure = true;
 					buttonExposure.Enabled = true;
@@ -704,6 +706,7 @@ namespace com.bridenia.iAG
 						//光量確認
 						MyMessageBox myBox = new MyMessageBox(iAGTextResource.MsgConfirmReadyGetDarkFrame);
 						myBox.ShowDialog();
+						myBox.Dispose();
 						//ダークフレーム取得
 						if (isLoggingEnable) logger.Info("Entering Getting DarkFrame Mode");
 						sysStatus = 4;
@@ -764,7 +767,7 @@ namespace com.bridenia.iAG
 					Thread.Sleep(timer1.Interval * 2);
 					Graphics g = Graphics.FromImage(pictureBox1.Image);
 					//Image clearUp
-					g.FillRectangle(new SolidBrush(Color.FromArgb(32, 32, 32)), 0, 0, IMAGE_WIDTH, 480);
+					using (SolidBrush b = new SolidBrush(Color.FromArgb(32, 32, 32))) g.FillRectangle(b, 0, 0, IMAGE_WIDTH, 480);
 					g.Dispose();
 					pictureBox1.Refresh();
 

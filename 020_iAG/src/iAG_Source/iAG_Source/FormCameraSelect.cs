@@ -114,11 +114,11 @@ namespace com.bridenia.iAG
             //親フォームに選択が行われデバイスの情報を渡します．
             this.iAGF.SelectedCameraNum = this.comboBoxCamera.SelectedIndex;
             this.iAGF.NumberOfTelescopeControlPlugin = this.comboBoxTelescopeControlPlugin.SelectedIndex;
-            this.iAGF.TelescopeControlPluginName = this.tcPlugins[this.comboBoxTelescopeControlPlugin.SelectedIndex].Name;
+            if (this.tcPlugins.Length > 0) this.iAGF.TelescopeControlPluginName = this.tcPlugins[this.comboBoxTelescopeControlPlugin.SelectedIndex].Name;
             this.iAGF.NumberOfFocuserControlPlugin = this.comboBoxFocuserControlPlugin.SelectedIndex;
-            this.iAGF.FocuserControlPluginName = this.fcPlugins[this.comboBoxFocuserControlPlugin.SelectedIndex].Name;
+            if (this.fcPlugins.Length > 0) this.iAGF.FocuserControlPluginName = this.fcPlugins[this.comboBoxFocuserControlPlugin.SelectedIndex].Name;
             this.iAGF.NumberOfExposureControlPlugin = this.comboBoxExposureControlPlugin.SelectedIndex;
-            this.iAGF.ExposureControlPluginName = this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].Name;
+            if (this.exPlugins.Length > 0) this.iAGF.ExposureControlPluginName = this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].Name;
             this.Close();
         }
 
@@ -131,7 +131,7 @@ namespace com.bridenia.iAG
 
         private void buttonTCConfig_Click(object sender, EventArgs e)
         {
-            this.tcPlugins[this.comboBoxTelescopeControlPlugin.SelectedIndex].ShowConfig();
+            if (this.tcPlugins.Length > 0) this.tcPlugins[this.comboBoxTelescopeControlPlugin.SelectedIndex].ShowConfig();
         }
 
         private void buttonTerminate_Click(object sender, EventArgs e)
@@ -168,16 +168,17 @@ namespace com.bridenia.iAG
         {
             FormPluginEnabler form = new FormPluginEnabler(this.iAGF);
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonECConfig_Click(object sender, EventArgs e)
         {
-            this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].ShowConfig();
+            if (this.exPlugins.Length > 0) this.exPlugins[this.comboBoxExposureControlPlugin.SelectedIndex].ShowConfig();
         }
 
         private void buttonFCConfig_Click(object sender, EventArgs e)
         {
-            this.fcPlugins[this.comboBoxFocuserControlPlugin.SelectedIndex].ShowConfig();
+            if (this.fcPlugins.Length > 0) this.fcPlugins[this.comboBoxFocuserControlPlugin.SelectedIndex].ShowConfig();
         }
     }
 }
