@@ -92,8 +92,8 @@ namespace iAG.Tests
 			TestHost.ResetSettings(typeof(iAG_Form).Assembly);
 			// a plugin that failed at an earlier start is remembered as disabled: none is, at this one
 			s = TestHost.Settings(typeof(iAG_Form).Assembly);
-			foreach (string kind in new[] { "TelescopeControl", "ExposureControl", "FocuserControl", "CaptureDevice" })
-				TestHost.Set(s, "Disabled" + kind + "Plugins", "");
+			foreach (string[] kind in FaultyPlugins)
+				TestHost.Set(s, "Disabled" + kind[0] + "Plugins", "");
 			s.GetType().GetMethod("Save").Invoke(s, null);
 			foreach (string[] kind in FaultyPlugins)
 			{
