@@ -146,6 +146,14 @@ namespace iAG.Tests
 			tc.Inactivate();
 			System.Threading.Thread.Sleep(500);
 			Assert.False(tc.IsRaLocked);
+			// a move asked for after the inactivation (a frame still in the queue) lights nothing on the closed window
+			object thrown = null;
+			UnhandledExceptionEventHandler h = (s, e) => thrown = e.ExceptionObject;
+			AppDomain.CurrentDomain.UnhandledException += h;
+			tc.Move(300, 0);
+			System.Threading.Thread.Sleep(100);
+			AppDomain.CurrentDomain.UnhandledException -= h;
+			Assert.Null(thrown);
 		}
 	}
 }

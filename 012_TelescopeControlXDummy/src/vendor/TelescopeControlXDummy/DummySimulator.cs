@@ -92,13 +92,13 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
     private void RaCtlWorker( object o ){
       int t = (int) o;
       if ( t > 0 ){
-        this.Invoke( new moveRaDelegate( raPlusOn ) );
+        // the form is gone once the plugin is inactivated: a move asked for after it, or still running, lights nothing on it
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raPlusOn ) );
         System.Threading.Thread.Sleep( t );
-        // the form is gone once the plugin is inactivated
         if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raPlusOff ) );
       }
       if ( t < 0 ){
-        this.Invoke( new moveRaDelegate( raMinusOn ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raMinusOn ) );
         System.Threading.Thread.Sleep( t * -1 );
         if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( raMinusOff ) );
       }
@@ -107,12 +107,12 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
     private void DecCtlWorker( object o ){
       int t = (int) o;
       if ( t > 0 ){
-        this.Invoke( new moveRaDelegate( decPlusOn ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decPlusOn ) );
         System.Threading.Thread.Sleep( t );
         if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decPlusOff ) );
       }
       if ( t < 0 ){
-        this.Invoke( new moveRaDelegate( decMinusOn ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decMinusOn ) );
         System.Threading.Thread.Sleep( t * -1 );
         if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decMinusOff ) );
       }
