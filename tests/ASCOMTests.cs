@@ -12,7 +12,7 @@ using Xunit;
 
 namespace iAG.Tests
 {
-	// the ASCOM camera (004) and mount (014, and 008 through the camera) on the stand-in's one sky
+	// the ASCOM camera (CaptureDeviceASCOM) and mount (TelescopeControlASCOM, and TelescopeControlOnCamera through the camera) on the stand-in's one sky
 	public class ASCOMTests : IDisposable
 	{
 		ICaptureDevicePlugin camera;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace iAG.Tests
 {
-	// 002 and 018 on the USB-IO board stand-in (stubs/vbausbio); 017 on a pty made by socat, with stubs/serial preloaded
+	// TelescopeControlUSBIO and ExposureControlUSBIO on the USB-IO board stand-in (stubs/vbausbio); ExposureControlSerialPort on a pty made by socat, with stubs/serial preloaded
 	public class UsbioSerialPortTests
 	{
 		// a new record file of a stand-in, named to it by its environment variable

@@ -1,6 +1,6 @@
 // Stand-in for the ASCOM Platform (ASCOM.DriverAccess Camera and Telescope, the enums of
 // ASCOM.Interface, ASCOM.NotImplementedException): the Windows COM drivers of cameras and mounts
-// that CaptureDeviceASCOM (004) and TelescopeControlASCOM (014) call. Only the members they use.
+// that CaptureDeviceASCOM and TelescopeControlASCOM call. Only the members they use.
 // Camera and mount share one simulated sky (one static state, loaded once from beside iAG.exe):
 // a star on the 640x480 sensor at ASCOM_STAR_X, ASCOM_STAR_Y (px) at start, drifting at
 // ASCOM_DRIFT_X, ASCOM_DRIFT_Y (px/s). A pulse moves it at ASCOM_GUIDE_RATE (px/s) for its

@@ -1,5 +1,5 @@
 // Stand-in for DirectShow.NET (namespaces DShowNET, DShowNET.Device), the wrapper of Windows
-// DirectShow that CaptureDeviceDirectShow (006) calls. Only the types and members 006 uses.
+// DirectShow that CaptureDeviceDirectShow calls. Only the types and members it uses.
 // There is no DirectShow on this system (its COM objects can't be created under Mono): the
 // device enumeration finds no video input device, so the plugin lists none and is never activated.
 using System;

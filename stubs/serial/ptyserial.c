@@ -1,4 +1,4 @@
-/* Stand-in for the modem lines of a serial port (RTS/DTR, driven by 017 ExposureControlSerialPort through
+/* Stand-in for the modem lines of a serial port (RTS/DTR, driven by ExposureControlSerialPort through
  * Mono's SerialPort) on a pseudo-terminal, e.g. one made by socat. Built to libptyserial.so, loaded by
  * LD_PRELOAD: the ioctls TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC, which a pty rejects, are answered from
  * lines kept per file descriptor; each change of RTS or DTR is appended as "seconds.milliseconds RTS|DTR 0|1"

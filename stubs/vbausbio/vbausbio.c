@@ -1,5 +1,5 @@
 /* Stand-in for vbausbio.dll, the driver of the USB-IO board (port 0: 8 bits, port 1: 4 bits) that
- * 015 USBIO calls (for 002 TelescopeControlUSBIO and 018 ExposureControlUSBIO). Built to libvbausbio.so.
+ * USBIO calls (for TelescopeControlUSBIO and ExposureControlUSBIO). Built to libvbausbio.so.
  * One board, always found; each port holds what was last written (0xFF at start) and reads it back.
  * Each write is appended as "seconds.milliseconds port value(hex)" to the file named by VBAUSBIO_LOG. */
 #include <stdio.h>
