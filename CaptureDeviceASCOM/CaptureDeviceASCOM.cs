@@ -164,8 +164,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             {
                 if (isLoggingEnable == true)
                 {
-                    pluginHost.Logging( Loglevel.ERROR, e.Message) ;
-                    pluginHost.Logging( Loglevel.ERROR , e.StackTrace );
+                    pluginHost.Logging( Loglevel.Error, e.Message) ;
+                    pluginHost.Logging( Loglevel.Error , e.StackTrace );
                 }
                 System.Windows.Forms.MessageBox.Show("Error Occured:" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw;
@@ -178,8 +178,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             {
                 if (isLoggingEnable == true)
                 {
-                    pluginHost.Logging(Loglevel.ERROR, e.Message);
-                    pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                    pluginHost.Logging(Loglevel.Error, e.Message);
+                    pluginHost.Logging(Loglevel.Error, e.StackTrace);
                 }
                 System.Windows.Forms.MessageBox.Show("Error Occured:" + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw;
@@ -302,7 +302,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
 
             if ( isLoggingEnable == true )
             {
-				pluginHost.Logging(Loglevel.INFO, PLUGIN_NAME + " " + PLUGIN_VERSION_STRING + " is initialized.");
+				pluginHost.Logging(Loglevel.Info, PLUGIN_NAME + " " + PLUGIN_VERSION_STRING + " is initialized.");
 
 			}
 
@@ -315,7 +315,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                 Settings.Default.Save();
                 if ( isLoggingEnable == true )
                 {
-					pluginHost.Logging(Loglevel.INFO, "iAG CaptureDevice Plugin for ASCOM: User config data is imported from previous version if exists.");
+					pluginHost.Logging(Loglevel.Info, "iAG CaptureDevice Plugin for ASCOM: User config data is imported from previous version if exists.");
                 }
 	
             }
@@ -361,8 +361,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                     {
                         if (isLoggingEnable == true)
                         {
-                            pluginHost.Logging(Loglevel.ERROR, e.Message);
-                            pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                            pluginHost.Logging(Loglevel.Error, e.Message);
+                            pluginHost.Logging(Loglevel.Error, e.StackTrace);
                         }
                         retval = false;
                     }
@@ -394,8 +394,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                     {
                         if (isLoggingEnable == true)
                         {
-                            pluginHost.Logging(Loglevel.ERROR, e.Message);
-                            pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                            pluginHost.Logging(Loglevel.Error, e.Message);
+                            pluginHost.Logging(Loglevel.Error, e.StackTrace);
                         }
                         retval = false;
                     }
@@ -637,8 +637,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                 {
                     if (isLoggingEnable == true)
                     {
-                        pluginHost.Logging(Loglevel.ERROR, e.Message);
-                        pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                        pluginHost.Logging(Loglevel.Error, e.Message);
+                        pluginHost.Logging(Loglevel.Error, e.StackTrace);
                     }
                     System.Windows.Forms.MessageBox.Show("Error Occured:" + e.Message);
                 }
@@ -730,7 +730,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
                     {
                         if (isLoggingEnable == true)
                         {
-                            pluginHost.Logging(Loglevel.WARNING, "[ASCOM Camera]Time out to get image. - Retry.");
+                            pluginHost.Logging(Loglevel.Warning, "[ASCOM Camera]Time out to get image. - Retry.");
                         }
                         beginImagingDelegate.BeginInvoke(this.camera, exposureTime, false, null, null);
                         timerCounter = 0;
@@ -741,9 +741,9 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             {
                 if (isLoggingEnable == true)
                 {
-                    pluginHost.Logging( Loglevel.ERROR, "[ASCOM Camera]Error occured in detect thread and this thread is stopped.");
-                    pluginHost.Logging(Loglevel.ERROR, e.Message);
-                    pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                    pluginHost.Logging( Loglevel.Error, "[ASCOM Camera]Error occured in detect thread and this thread is stopped.");
+                    pluginHost.Logging(Loglevel.Error, e.Message);
+                    pluginHost.Logging(Loglevel.Error, e.StackTrace);
                 }
             }
         }
@@ -786,7 +786,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             {
                 if (isLoggingEnable == true)
                 {
-                    pluginHost.Logging(Loglevel.ERROR, "[ASCOM Camera]Mismatch ADU bit");
+                    pluginHost.Logging(Loglevel.Error, "[ASCOM Camera]Mismatch ADU bit");
                 }
             }
 
@@ -968,8 +968,8 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             {
                 if (isLoggingEnable == true)
                 {
-                    pluginHost.Logging(Loglevel.ERROR, e.Message);
-                    pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                    pluginHost.Logging(Loglevel.Error, e.Message);
+                    pluginHost.Logging(Loglevel.Error, e.StackTrace);
                 }
                 isRaLocked = false;
                 isDecLocked = false;

@@ -59,7 +59,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 		public void Activate()
 		{
 			isLoggingEnable = pluginHost.IsLoggingEnable;
-			if(isLoggingEnable) pluginHost.Logging(Loglevel.INFO ,"iAG ExposureControl Plugin for ExternalCommand is activated.");
+			if(isLoggingEnable) pluginHost.Logging(Loglevel.Info ,"iAG ExposureControl Plugin for ExternalCommand is activated.");
 		}
 
 		public bool CanUse
@@ -79,7 +79,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 
 		public void Inactivate()
 		{
-			if(isLoggingEnable) pluginHost.Logging(Loglevel.INFO ,"iAG ExposureControl Plugin for ExternalCommand is inactivated.");
+			if(isLoggingEnable) pluginHost.Logging(Loglevel.Info ,"iAG ExposureControl Plugin for ExternalCommand is inactivated.");
 		}
 
 		public void Initialize(IiAGPluginHost host)
@@ -92,7 +92,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 				Properties.Settings.Default.IsDoneUpdated = true;
 				saveConfig();
 				Properties.Settings.Default.Save();
-				if(isLoggingEnable) pluginHost.Logging(Loglevel.INFO ,"iAG ExposureControl Plugin for ExternalCommand:User config data is imported from previous version if exists.");
+				if(isLoggingEnable) pluginHost.Logging(Loglevel.Info ,"iAG ExposureControl Plugin for ExternalCommand:User config data is imported from previous version if exists.");
 			}else{
 			loadConfig();
 			}
@@ -106,7 +106,7 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 		    psInfoForStop.UseShellExecute = false;
 			psInfoForStop.FileName = commandForStop;
 			psInfoForStop.Arguments = argForStop;
-				if(isLoggingEnable) pluginHost.Logging(Loglevel.INFO ,"iAG ExposureControl Plugin for ExternalCommand "+VERSION_STRING+ " is initialized.");
+				if(isLoggingEnable) pluginHost.Logging(Loglevel.Info ,"iAG ExposureControl Plugin for ExternalCommand "+VERSION_STRING+ " is initialized.");
 		}
 
 		public int InterfaceVersion
@@ -145,8 +145,8 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 		    try{
 			using(Process.Start(psInfoForStart)){}
 			}catch(Exception e){
-			    if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,"ERROR Occured in Starting Exposure.");
-				if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,e.StackTrace);
+			    if(isLoggingEnable) pluginHost.Logging(Loglevel.Error ,"ERROR Occured in Starting Exposure.");
+				if(isLoggingEnable) pluginHost.Logging(Loglevel.Error ,e.StackTrace);
 			}
 		 }
 		}
@@ -157,8 +157,8 @@ namespace com.bridenia.iAG.IO.ExposureControlExternalCommand
 				try{
 				using(Process.Start(psInfoForStop)){}
 				}catch(Exception e){
-					if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,"ERROR Occured in Stopping Exposure.");
-					if(isLoggingEnable) pluginHost.Logging(Loglevel.ERROR ,e.StackTrace);
+					if(isLoggingEnable) pluginHost.Logging(Loglevel.Error ,"ERROR Occured in Stopping Exposure.");
+					if(isLoggingEnable) pluginHost.Logging(Loglevel.Error ,e.StackTrace);
 				}
 			}
 		}

@@ -111,8 +111,8 @@ namespace com.bridenia.iAG.IO.ExposureControlSerialPort
             {
                 if (isLoggingEnable)
                 {
-                    pluginHost.Logging(Loglevel.ERROR, e.Message);
-                    pluginHost.Logging(Loglevel.ERROR, e.StackTrace);
+                    pluginHost.Logging(Loglevel.Error, e.Message);
+                    pluginHost.Logging(Loglevel.Error, e.StackTrace);
                 }
                 canUse = false;
             }
@@ -156,7 +156,7 @@ namespace com.bridenia.iAG.IO.ExposureControlSerialPort
 
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.INFO, "iAG ExposureControl Plugin for SerialPort(" + comPortName + ") is activated.");
+                pluginHost.Logging(Loglevel.Info, "iAG ExposureControl Plugin for SerialPort(" + comPortName + ") is activated.");
             }
         }
 
@@ -190,7 +190,7 @@ namespace com.bridenia.iAG.IO.ExposureControlSerialPort
 
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.INFO, "iAG ExposureControl Plugin for SerialPort is inactivated.");
+                pluginHost.Logging(Loglevel.Info, "iAG ExposureControl Plugin for SerialPort is inactivated.");
             }
         }
 
@@ -214,7 +214,7 @@ namespace com.bridenia.iAG.IO.ExposureControlSerialPort
                 Properties.Settings.Default.Save();
                 if (isLoggingEnable)
                 {
-                    pluginHost.Logging(Loglevel.INFO, "iAG ExposureControl Plugin for SerialPort:User config data is imported from previous version if exists.");
+                    pluginHost.Logging(Loglevel.Info, "iAG ExposureControl Plugin for SerialPort:User config data is imported from previous version if exists.");
                 }
             }
             else

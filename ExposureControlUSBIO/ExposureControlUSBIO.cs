@@ -83,7 +83,7 @@ namespace com.bridenia.iAG.IO.ExposureControlUSBIO
                 {
                     if (isLoggingEnable)
                     {
-                        pluginHost.Logging(Loglevel.Warn, "Cannot use Exposure function for not detecting USB-IO");
+                        pluginHost.Logging(Loglevel.Warning, "Cannot use Exposure function for not detecting USB-IO");
                     }
                 }
                 else if (isLoggingEnable)

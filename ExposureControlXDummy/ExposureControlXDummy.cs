@@ -22,7 +22,7 @@ namespace ExposureControlXDummy
             isLoggingEnable = pluginHost.IsLoggingEnable;
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.DEBUG
+                pluginHost.Logging(Loglevel.Debug
                         , "iAG ExposureControl Plugin for Dummy is activated.");
             }
         }
@@ -40,7 +40,7 @@ namespace ExposureControlXDummy
         {
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.DEBUG
+                pluginHost.Logging(Loglevel.Debug
                                 , "iAG ExposureControl Plugin for Dummy is inactivated.");
             }
         }
@@ -51,7 +51,7 @@ namespace ExposureControlXDummy
             isLoggingEnable = pluginHost.IsLoggingEnable;
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.DEBUG
+                pluginHost.Logging(Loglevel.Debug
                         , "iAG ExposureControl Plugin for Dummy " + VERSION_STRING
                             + " is initialized.");
             }

@@ -144,7 +144,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             isLoggingEnable = pluginHost.IsLoggingEnable;
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.DEBUG, "iAG Graph Plugin for Time-Gap is Activated.");
+                pluginHost.Logging(Loglevel.Debug, "iAG Graph Plugin for Time-Gap is Activated.");
             }
         }
 
@@ -159,7 +159,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
         }
         public void Draw(Int64 _dx256,Int64 _dy256,int _raCorrectTime,int _decCorrectTime)
         {
-            Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, DrawStatus.EXPLAIN);
+            Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, DrawStatus.NORMAL);
          }
         public void Draw(Int64 _dx256, Int64 _dy256, int _raCorrectTime, int _decCorrectTime,DrawStatus _drawStatus)
         {
@@ -197,7 +197,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             }
             else
             {
-                if ((_drawStatus == DrawStatus.EXPLAIN))
+                if ((_drawStatus == DrawStatus.NORMAL))
                 {
                     penColor = gapPen;
                 }
@@ -326,7 +326,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
             this.graphCorrectTimeFullScale = 2;
             if (isLoggingEnable)
             {
-                pluginHost.Logging(Loglevel.DEBUG, "iAG Graph Plugin for Time-Gap 2.0.0 is initialized.");
+                pluginHost.Logging(Loglevel.Debug, "iAG Graph Plugin for Time-Gap 2.0.0 is initialized.");
             }
             // ユーザー設定インポート
             if (Properties.Settings.Default.IsDoneUpdated == false)
@@ -339,7 +339,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGap
 
                 if (isLoggingEnable)
                 {
-                    pluginHost.Logging(Loglevel.DEBUG, "iAG Graph Plugin for Time-Gap:User config data is imported from previous version if exists.");
+                    pluginHost.Logging(Loglevel.Debug, "iAG Graph Plugin for Time-Gap:User config data is imported from previous version if exists.");
                 }
             }
             else

@@ -139,7 +139,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
             if (isLoggingEnable)
             {
-                Loglevel level = Loglevel.INFORM;
+                Loglevel level = Loglevel.Info;
                 pluginHost.Logging(level, "iAG Graph Plugin for Time-Gap+ScatterPlot is Activated.");
             }
         }
@@ -175,7 +175,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
             using (Graphics gx = Graphics.FromImage(pictureBoxGraph.Image))
             {
-                if (_drawStatus == DrawStatus.FAIL)
+                if (_drawStatus == DrawStatus.LOST)
                 {
                     if (mode == 0)
                     {
@@ -316,7 +316,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
             if (isLoggingEnable)
             {
-                Loglevel level = Loglevel.INFORM;
+                Loglevel level = Loglevel.Info;
                 pluginHost.Logging(level, "iAG Graph Plugin for " + this.FullName + " is initialized.");
             }
 
@@ -329,7 +329,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
                 Properties.Settings.Default.Save();  // not inevitable (maybe)
                 if (isLoggingEnable)
                 {
-                    Loglevel level = Loglevel.INFORM;
+                    Loglevel level = Loglevel.Info;
                     pluginHost.Logging(level, "iAG Graph Plugin for Time-Gap+ScatterPlot:User config data is imported from previous version if exists.");
                 }
             }

@@ -130,7 +130,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
             pictureBoxGraph.Image = new Bitmap(640, 83);
             this.Clear();
             isLoggingEnable = pluginHost.IsLoggingEnable;
-            if (isLoggingEnable) pluginHost.Logging(Loglevel.Information, "iAG Graph Plugin for Time-Gap+Statistics is Activated.");
+            if (isLoggingEnable) pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for Time-Gap+Statistics is Activated.");
         }
         public void Clear() {
             Graphics gx = Graphics.FromImage(this.pictureBoxGraph.Image);
@@ -141,7 +141,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
             this.Draw(0, 0, 0, 0, _drawStatus);
         }
         public void Draw(long _dx256, long _dy256, int _raCorrectTime, int _decCorrectTime) {
-            this.Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, _dx256, _dy256, DrawStatus.Preliminary);
+            this.Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, _dx256, _dy256, DrawStatus.NORMAL);
         }
         public void Draw(long _dx256, long _dy256, int _raCorrectTime, int _decCorrectTime, DrawStatus _drawStatus) {
             this.Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, _dx256, _dy256, _drawStatus);
@@ -151,7 +151,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
             int x = x256 % 150;
             int page = (x256 / 150) & 0x00000001;
             Graphics gx = Graphics.FromImage(this.pictureBoxGraph.Image);
-            if (_drawStatus == DrawStatus.Failed) {
+            if (_drawStatus == DrawStatus.LOST) {
                 if (page == 0) {
                     if (this.previousX > x) clearLeftLeftGraph(gx);
                     plotFails(gx, x + 20);
@@ -164,7 +164,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
                 }
             }
             else {
-                if (_drawStatus == DrawStatus.Preliminary) {
+                if (_drawStatus == DrawStatus.NORMAL) {
                     this.penColor = this.gapPen;
                 }
                 else {
@@ -253,7 +253,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
             this.graphTimeFullScale = 3;
             this.graphPixelFullScale = 1;
             this.graphCorrectTimeFullScale = 2; // +-400msec
-            if (isLoggingEnable) pluginHost.Logging(Loglevel.Information, "iAG Graph Plugin for Time-Gap+Statistics " + VERSION_STRING + " is initialized.");
+            if (isLoggingEnable) pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for Time-Gap+Statistics " + VERSION_STRING + " is initialized.");
 
             if (!Properties.Settings.Default.IsDoneUpdated) {
                 Properties.Settings.Default.Upgrade();
@@ -261,7 +261,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
                 Properties.Settings.Default.IsDoneUpdated = true;
                 saveConfig();
                 Properties.Settings.Default.Save();
-                if (isLoggingEnable) pluginHost.Logging(Loglevel.Information, "iAG Graph Plugin for Time-Gap+Statistics :User config data is imported from previous version if exists.");
+                if (isLoggingEnable) pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for Time-Gap+Statistics :User config data is imported from previous version if exists.");
             }
             else
                 loadConfig();

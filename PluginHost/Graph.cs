@@ -5,9 +5,9 @@ namespace com.bridenia.iAG.Graph
 {
 	public enum DrawStatus
 	{
-		NORMAL, Preliminary = NORMAL, EXPLAIN = NORMAL,
+		NORMAL,
 		SKIP,
-		LOST, Failed = LOST, FAIL = LOST,
+		LOST,
 		No
 	}
 

@@ -11,23 +11,22 @@ namespace com.bridenia.iAG.PluginHost
 		void Logging(Loglevel level, string message);
 	}
 
-	// the files spell the levels several ways: one value each, the others as aliases
 	public enum Loglevel
 	{
 		Trace,
-		Debug, DEBUG = Debug,
-		Info, INFO = Info, INFORM = Info, Information = Info, NORMAL = Info,
+		Debug,
+		Info,
 		STATUS,
-		Warning, Warn = Warning, WARNING = Warning,
-		Error, ERROR = Error
+		Warning,
+		Error
 	}
 
 	public enum Direction
 	{
-		RaPositive, RA_PLUS = RaPositive,
-		RaNegative, RA_MINUS = RaNegative,
-		DecPositive, DEC_PLUS = DecPositive,
-		DecNegative, DEC_MINUS = DecNegative
+		RaPositive,
+		RaNegative,
+		DecPositive,
+		DecNegative
 	}
 
 	public class PluginInfo

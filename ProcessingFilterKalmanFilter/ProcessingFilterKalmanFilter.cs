@@ -76,7 +76,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterKalmanFilter {
 
     public void Activate() {
       if (isLoggingEnable) {
-        filterHost.Logging(Loglevel.INFO, "iAG ProcessingFilter Plugin for "
+        filterHost.Logging(Loglevel.Info, "iAG ProcessingFilter Plugin for "
           + "KalmanFilter " + PLUGIN_VERSION_STRING + " is activated.");
       }
       Refresh();
@@ -127,7 +127,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterKalmanFilter {
       filterHost = _host;
       isLoggingEnable = filterHost.IsLoggingEnable;
       if (isLoggingEnable) {
-        filterHost.Logging(Loglevel.INFO, "iAG ProcessingFilter Plugin for "
+        filterHost.Logging(Loglevel.Info, "iAG ProcessingFilter Plugin for "
           + "KalmanFilter " + PLUGIN_VERSION_STRING + " is initialized.");
       }
       if (!Properties.Settings.Default.IsDoneUpdated) {
@@ -137,7 +137,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterKalmanFilter {
         saveConfig();
         Properties.Settings.Default.Save();
         if (isLoggingEnable) {
-          filterHost.Logging(Loglevel.INFO, "iAG ProcessingFilter Plugin for "
+          filterHost.Logging(Loglevel.Info, "iAG ProcessingFilter Plugin for "
             + "KalmanFilter" + " :User config data is imported from previous version if exists.");
         }
       } else {

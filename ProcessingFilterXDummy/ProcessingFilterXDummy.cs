@@ -11,7 +11,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterXDummy
 
         public void Activate()
         {
-            if (isLoggingEnable) filterHost.Logging(Loglevel.INFO, "iAG ProcessingFilter Dummy Plugin " + PLUGIN_VERSION_STRING + " is activated.");
+            if (isLoggingEnable) filterHost.Logging(Loglevel.Info, "iAG ProcessingFilter Dummy Plugin " + PLUGIN_VERSION_STRING + " is activated.");
         }
 
         public void Correct()
@@ -33,7 +33,7 @@ namespace com.bridenia.iAG.ProcessingFilter.ProcessingFilterXDummy
         {
             filterHost = _host;
             isLoggingEnable = filterHost.IsLoggingEnable;
-            if (isLoggingEnable) filterHost.Logging(Loglevel.INFO, "iAG ProcessingFilter Dummy Plugin " + PLUGIN_VERSION_STRING + " is initialized.");
+            if (isLoggingEnable) filterHost.Logging(Loglevel.Info, "iAG ProcessingFilter Dummy Plugin " + PLUGIN_VERSION_STRING + " is initialized.");
        }
 
         public long InputDECValue

@@ -97,13 +97,13 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
         {
             telescopeControlHost = _host;
             isLoggingEnable = _host.IsLoggingEnable;
-            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.INFO,
+            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Info,
                 @"iAG TelescopeControl Plugin for USB-IO " + PLUGIN_VERSION_STRING + " is initialized.");
 
             if (USBIO.uio_find() != 0)
             {
                 canUse = false;
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.ERROR, "Cannot Find USB-IO.");
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Error, "Cannot Find USB-IO.");
 
             }
             else canUse = true;
@@ -119,7 +119,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 Properties.Settings.Default.IsDoneUpdated = true;
                 this.saveConfig();
                 Properties.Settings.Default.Save();
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.INFO,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Info,
                     @"iAG TelescopeControl Plugin for USB-IO:User config data is imported from previous version if exists.");
             }
             else
@@ -132,7 +132,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
         public void Activate()
         {
             isLoggingEnable = telescopeControlHost.IsLoggingEnable;
-            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.INFO,
+            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Info,
                 @"iAG TelescopeControl Plugin for USB-IO is activated.");
             if (!canUse)
             {
@@ -145,7 +145,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
         public void Inactivate()
         {
             this.StandBy();
-            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.INFO,
+            if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Info,
                 @"iAG TelescopeControl Plugin for USB-IO is inactivated.");
         }
 
@@ -198,16 +198,16 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
 
             switch (_direction)
             {
-                case Direction.RA_PLUS:
+                case Direction.RaPositive:
                     ctlPort = usbioRaPlusOn;
                     break;
-                case Direction.RA_MINUS:
+                case Direction.RaNegative:
                     ctlPort = usbioRaMinusOn;
                     break;
-                case Direction.DEC_PLUS:
+                case Direction.DecPositive:
                     ctlPort = usbioDecPlusOn;
                     break;
-                case Direction.DEC_MINUS:
+                case Direction.DecNegative:
                     ctlPort = usbioDecMinusOn;
                     break;
                 default:
@@ -283,7 +283,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 sw.Start();
 
                 sts = USBIO.uio_out(1, usbio_status, 0);
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.DEBUG,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Debug,
                                        "DEC CTL:Start Moving");
 
                 if (sts == 0)
@@ -301,7 +301,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 }
                 else
                 {
-                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                            "DEC CTL is aborted for USB-IO returns WRITE ERROR on DEC Signal On. Reseting USB-IO.");
                     while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
 
@@ -312,7 +312,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             }
             else
             {
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                         "DEC CTL is aborted for USB-IO returns READ ERROR on DEC Signal On.");
                 isLocked = false;
             }
@@ -328,11 +328,11 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             {
                 usbio_status = usbioDecMask | data;
                 sts = USBIO.uio_out(1, usbio_status, 0);
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.DEBUG,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Debug,
                                        "DEC CTL:Stop Moving");
                 if (sts != 0)
                 {
-                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                             "DEC CTL is aborted for USB-IO returns WRITE ERROR on DEC Signal Off. Reseting USB-IO.");
                     while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
 
@@ -342,7 +342,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             }
             else
             {
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                         "DEC CTL is aborted for USB-IO returns READ ERROR on DEC Signal Off. Reseting USB-IO.");
                 while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
             }
@@ -383,7 +383,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 sw.Start();
 
                 sts = USBIO.uio_out(1, usbio_status, 0);
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.DEBUG,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Debug,
                                        "RA CTL:Start Moving");
 
                 if (sts == 0)
@@ -401,7 +401,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
                 }
                 else
                 {
-                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                             "RA CTL is aborted for USB-IO returns WRITE ERROR on RA Signal On. Reseting USB-IO.");
                     while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
 
@@ -412,7 +412,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             }
             else
             {
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                         "RA CTL is aborted for USB-IO returns READ ERROR on RA Signal On");
                 isLocked = false;
             }
@@ -427,11 +427,11 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             {
                 usbio_status = usbioRaMask | data;
                 sts = USBIO.uio_out(1, usbio_status, 0);
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.DEBUG,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Debug,
                                        "RA CTL:Stop Moving");
                 if (sts != 0)
                 {
-                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                    if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                             "RA CTL is aborted for USB-IO returns WRITE ERROR on RA Signal Off. Reseting USB-IO.");
                     while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
 
@@ -441,7 +441,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlUSBIO
             }
             else
             {
-                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.WARNING,
+                if (isLoggingEnable) telescopeControlHost.Logging(Loglevel.Warning,
                                         "RA CTL is aborted for USB-IO returns READ ERROR on RA Signal Off. Reseting USB-IO.");
                 while ( USBIO.uio_out(1, USBIO_ALL_OFF, 0) != 0 ) Thread.Sleep(2);
             }

@@ -75,7 +75,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
 
       if (isLoggingEnable) {
         telescopeControlHost.Logging(
-          Loglevel.NORMAL,
+          Loglevel.Info,
           "iAG TelescopeControl Plugin for Dummy Simulator " + PLUGIN_VERSION_STRING + " is initialized.");
       }
     }
@@ -86,7 +86,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
 
       if ( isLoggingEnable ){
         telescopeControlHost.Logging(
-          Loglevel.NORMAL,
+          Loglevel.Info,
           "iAG TelescopeControl Plugin for Dummy Simulator is activated.");
       }
 
@@ -99,7 +99,7 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
 
       if ( isLoggingEnable ){
         telescopeControlHost.Logging(
-          Loglevel.NORMAL,
+          Loglevel.Info,
           "iAG TelescopeControl Plugin for Dummy Simulator is inactivated.");
       }
     }
