@@ -147,9 +147,9 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
             this.Draw(_dx256, _dy256, _raCorrectTime, _decCorrectTime, _dx256, _dy256, _drawStatus);
         }
         public void Draw(long _dx256, long _dy256, int _raCorrectTime, int _decCorrectTime, long _dx256Control, long _dy256Control, DrawStatus _drawStatus) {
-            int x256 = (int)grsw.ElapsedMilliseconds / (125 * (2 << graphTimeFullScale));
-            int x = x256 % 150;
-            int page = (x256 / 150) & 0x00000001;
+            int plotX = (int)grsw.ElapsedMilliseconds / (125 * (2 << graphTimeFullScale));
+            int x = plotX % 150;
+            int page = (plotX / 150) & 0x00000001;
             Graphics gx = Graphics.FromImage(this.pictureBoxGraph.Image);
             if (_drawStatus == DrawStatus.LOST) {
                 if (page == 0) {
