@@ -221,10 +221,8 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithStatistics {
                         decyControl = 79;
                     }
                 }
-                int ccRaSc = _raCorrectTime >> this.graphCorrectTimeFullScale;
-                int ccDecSc = _decCorrectTime >> this.graphCorrectTimeFullScale;
-                int rac = ccRaSc / 10;
-                int decc = ccDecSc / 10;
+                int rac = (_raCorrectTime >> this.graphCorrectTimeFullScale) / 10;
+                int decc = (_decCorrectTime >> this.graphCorrectTimeFullScale) / 10;
                 if (page == 0) {
                     if (this.previousX > x) clearLeftLeftGraph(gx);
                     plot(gx, x + 20, rayHigh, decyHigh, rac, decc, rayControl, decyControl, this.penColor);
