@@ -17,7 +17,7 @@ namespace com.bridenia.IO.Camera
 			BitmapData bmpData = bmp.LockBits(rect,
 			                                  ImageLockMode.ReadWrite,
 			                                  PixelFormat.Format32bppArgb);
-			IntPtr ptr = (IntPtr)bmpData.Scan0;
+			IntPtr ptr = bmpData.Scan0;
 			
 			// Declare an array to hold the bytes of the bitmap.
 			int bytes = bmp.Width * bmp.Height * 4;
@@ -36,7 +36,7 @@ namespace com.bridenia.IO.Camera
 			BitmapData bmpData = bmp.LockBits(rect,
 			                                  ImageLockMode.ReadWrite,
 			                                  PixelFormat.Format32bppArgb);
-			IntPtr ptr = (IntPtr)bmpData.Scan0;
+			IntPtr ptr = bmpData.Scan0;
 			
 			Marshal.Copy(rgbValues, 0, ptr, rgbValues.Length);
 			bmp.UnlockBits(bmpData);
@@ -52,7 +52,7 @@ namespace com.bridenia.IO.Camera
 			BitmapData bmpData = bmp.LockBits(rect,
 			                                  ImageLockMode.ReadWrite,
 			                                  PixelFormat.Format32bppArgb);
-			IntPtr ptr = (IntPtr)bmpData.Scan0;
+			IntPtr ptr = bmpData.Scan0;
 			
 			Marshal.Copy(rgbValues, 0, ptr, rgbValues.Length);
 			bmp.UnlockBits(bmpData);
