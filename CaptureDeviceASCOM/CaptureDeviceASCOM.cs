@@ -193,7 +193,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
             this.portableGuideInformation = new PortableGuideInformation();
             CaptureDeviceASCOM.isDecLocked = false;
             CaptureDeviceASCOM.isRaLocked = false;
-            this.portableGuideInformation.ts = this.camera;
+            this.portableGuideInformation.camera = this.camera;
             this.portableGuideInformation.raTimeValue = 0;
             this.portableGuideInformation.decTimeValue = 0;
             this.portableGuideInformation.raRatioValue = 0.0;
@@ -859,7 +859,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
         private static void SyncPulseGuideWorker(object o)
         {
             PortableGuideInformation info = o as PortableGuideInformation;
-            Camera camera = info.ts;
+            Camera camera = info.camera;
             int raTImeValue = info.raTimeValue;
             int decTimeValue = info.decTimeValue;
 
@@ -980,7 +980,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceASCOM
 
     internal class PortableGuideInformation
     {
-        public Camera ts;
+        public Camera camera;
         public int raTimeValue;
         public int decTimeValue;
         public double raRatioValue;
