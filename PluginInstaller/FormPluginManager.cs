@@ -173,9 +173,8 @@ namespace com.bridenia.iAG.PluginManager
                             
                             File.Copy(infoFile, iAGPathName + "\\plugin\\" + newXmlInfo.PluginType + @"\" + Path.GetFileName(newXmlInfo.InfoFilePath), true);
                             addPluginToNode(newXmlInfo);
-                            PluginXmlInfo pxi = newXmlInfo; 
                             // Info.xmlのパスを変更しておく。
-                            pxi.InfoFilePath = iAGPathName + "\\plugin\\" + newXmlInfo.PluginType + @"\" + Path.GetFileName(newXmlInfo.InfoFilePath); ;                            
+                            newXmlInfo.InfoFilePath = iAGPathName + "\\plugin\\" + newXmlInfo.PluginType + @"\" + Path.GetFileName(newXmlInfo.InfoFilePath); ;                            
                             
                             xmlInfoList.Add(newXmlInfo);
                             MessageBox.Show("Finish: Adding Plugin " + newXmlInfo.Name + " " + newXmlInfo.Version, "Infomation", MessageBoxButtons.OK, MessageBoxIcon.Information);
