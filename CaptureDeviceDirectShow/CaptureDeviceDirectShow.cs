@@ -236,7 +236,7 @@ namespace com.bridenia.iAG.IO.CaptureDeviceDirectShow
                 Marshal.ThrowExceptionForHR(hr);
             }
 
-            object tmp = (object)camera.SpecifyPropertyPages;
+            object tmp = camera.SpecifyPropertyPages;
             hr = OleCreatePropertyFrame(_handle, 30, 30, null, 1,
                 ref tmp, caGUID.cElems, caGUID.pElems, 0, 0, IntPtr.Zero);
             Marshal.FreeCoTaskMem(caGUID.pElems);
