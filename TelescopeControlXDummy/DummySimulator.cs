@@ -107,14 +107,14 @@ namespace com.bridenia.iAG.IO.TelescopeControlXDummy {
     private void DecCtlWorker( object o ){
       int t = (int) o;
       if ( t > 0 ){
-        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decPlusOn ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveDecDelegate( decPlusOn ) );
         System.Threading.Thread.Sleep( t );
-        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decPlusOff ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveDecDelegate( decPlusOff ) );
       }
       if ( t < 0 ){
-        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decMinusOn ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveDecDelegate( decMinusOn ) );
         System.Threading.Thread.Sleep( t * -1 );
-        if ( !this.IsDisposed ) this.Invoke( new moveRaDelegate( decMinusOff ) );
+        if ( !this.IsDisposed ) this.Invoke( new moveDecDelegate( decMinusOff ) );
       }
     }
 
