@@ -169,9 +169,9 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
         public void Draw(long _dx256, long _dy256, int _raCorrectTime, int _decCorrectTime, long _dx256Control, long _dy256Control, DrawStatus _drawStatus)
         {
-            int sp = (int)grsw.ElapsedMilliseconds / (125 * 2 << graphTimeFullScale);
-            int x = sp % 150;
-            int mode = (sp / 150) & 1;
+            int plotX = (int)grsw.ElapsedMilliseconds / (125 * 2 << graphTimeFullScale);
+            int x = plotX % 150;
+            int mode = (plotX / 150) & 1;
 
             using (Graphics gx = Graphics.FromImage(pictureBoxGraph.Image))
             {
