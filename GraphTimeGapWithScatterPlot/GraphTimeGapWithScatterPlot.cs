@@ -139,8 +139,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
             if (isLoggingEnable)
             {
-                Loglevel level = Loglevel.Info;
-                pluginHost.Logging(level, "iAG Graph Plugin for Time-Gap+ScatterPlot is Activated.");
+                pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for Time-Gap+ScatterPlot is Activated.");
             }
         }
 
@@ -316,8 +315,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
             if (isLoggingEnable)
             {
-                Loglevel level = Loglevel.Info;
-                pluginHost.Logging(level, "iAG Graph Plugin for " + this.FullName + " is initialized.");
+                pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for " + this.FullName + " is initialized.");
             }
 
             if (Properties.Settings.Default.IsDoneUpdated == false)
@@ -329,8 +327,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
                 Properties.Settings.Default.Save();  // not inevitable (maybe)
                 if (isLoggingEnable)
                 {
-                    Loglevel level = Loglevel.Info;
-                    pluginHost.Logging(level, "iAG Graph Plugin for Time-Gap+ScatterPlot:User config data is imported from previous version if exists.");
+                    pluginHost.Logging(Loglevel.Info, "iAG Graph Plugin for Time-Gap+ScatterPlot:User config data is imported from previous version if exists.");
                 }
             }
             else
