@@ -554,8 +554,8 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
 
         private void initializeGraphLabel(Graphics _gx)
         {
-            String[] gapRAPixelListP = { "+2.5", "+5", "+10" };
-            String[] gapDECPixelListP = { "-2.5", "-5", "-10" };
+            String[] gapPixelListP = { "+2.5", "+5", "+10" };
+            String[] gapPixelListN = { "-2.5", "-5", "-10" };
 
             String[] gapTimeList = { "75s", "150s", "300s", "600s", "1200s" };
             String[] ctListP = { "+0.1s", "+0.2s", "+0.4s" };
@@ -568,10 +568,10 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
                     _gx.FillRectangle(backBrush, 0, 0, 20, 83);
                     _gx.DrawString("RA", smallFont, lineBrush, 0, 16);
                     _gx.DrawString("DEC", smallFont, lineBrush, 0, 56);
-                    _gx.DrawString(gapRAPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 6);
-                    _gx.DrawString(gapDECPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 26);
-                    _gx.DrawString(gapRAPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 46);
-                    _gx.DrawString(gapDECPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 66);
+                    _gx.DrawString(gapPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 6);
+                    _gx.DrawString(gapPixelListN[graphPixelFullScale], smallFont, plotGapBrush, 0, 26);
+                    _gx.DrawString(gapPixelListP[graphPixelFullScale], smallFont, plotGapBrush, 0, 46);
+                    _gx.DrawString(gapPixelListN[graphPixelFullScale], smallFont, plotGapBrush, 0, 66);
 
                     _gx.FillRectangle(backBrush, 321, 0, 20, 83);
                     _gx.DrawString(gapTimeList[graphTimeFullScale], smallFont, lineBrush, 321, 16);
