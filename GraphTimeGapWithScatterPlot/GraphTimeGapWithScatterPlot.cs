@@ -300,7 +300,7 @@ namespace com.bridenia.iAG.Graph.GraphTimeGapWithScatterPlot
         {
             get
             {
-                return (String.Concat(new String[] { PLUGIN_NAME, " ", VERSION_STRING }));
+                return (PLUGIN_NAME + " " + VERSION_STRING);
             }
         }
 
