@@ -736,15 +736,15 @@ namespace com.bridenia.iAG.IO.TelescopeControlASCOM
                 if ((decTime != 0) && (isDecLocked == false))
                 {
                     isDecLocked = STATUS_LOCKED;
-                    Thread WorkerThreadA = new Thread(new ParameterizedThreadStart(DecCtlWorker));
-                    WorkerThreadA.Start(portableGuideInformation);
+                    Thread WorkerThreadDec = new Thread(new ParameterizedThreadStart(DecCtlWorker));
+                    WorkerThreadDec.Start(portableGuideInformation);
                 }
 
                 if ((raTime != 0) && (isRaLocked == false))
                 {
                     isRaLocked = STATUS_LOCKED;
-                    Thread WorkerThreadB = new Thread(new ParameterizedThreadStart(RaCtlWorker));
-                    WorkerThreadB.Start(portableGuideInformation);
+                    Thread WorkerThreadRa = new Thread(new ParameterizedThreadStart(RaCtlWorker));
+                    WorkerThreadRa.Start(portableGuideInformation);
                 }
             }
         }//Move()
