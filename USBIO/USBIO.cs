@@ -9,10 +9,10 @@ namespace com.bridenia.IO.USBIO
         public enum UIOMODE { UIO_NORMAL = 0 }
 
         [DllImport("vbausbio.dll", EntryPoint = "uio_out")]
-        public static extern int uio_out(int Port, int OutDat, int p3);
+        public static extern int uio_out(int Port, int OutDat, int Mode);
 
         [DllImport("vbausbio.dll", EntryPoint = "uio_inp")]
-        public static extern int uio_inp(ref byte InpDat, int Port, int p3);
+        public static extern int uio_inp(ref byte InpDat, int Port, int Mode);
 
         [DllImport("vbausbio.dll", EntryPoint = "uio_find")]
         public static extern int uio_find();
