@@ -160,12 +160,12 @@ namespace com.bridenia.iAG.IO.ExposureControlUSBIO
 
         public void StopExposuring()
         {
-            USBIO.uio_out(this.portArray[this.currentNum], 0xff, 0);
+            USBIO.uio_out(this.portArray[this.currentNum], USBIO_ALL_OFF, 0);
         }
 
         public void StopExposuring(int _currentNum)
         {
-            USBIO.uio_out(this.portArray[_currentNum], 0xff, 0);
+            USBIO.uio_out(this.portArray[_currentNum], USBIO_ALL_OFF, 0);
         }
 
         public void Dispose()
