@@ -37,7 +37,7 @@ namespace com.bridenia.iAG {
 					logger.Info("Entering Guide Mode");
 				}
 				
-				sysStatus = 1;
+				sysStatus = STATUS_GUIDE;
 				buttonCamera.Enabled = false;
 				buttonGuide.Enabled = true;
 
@@ -479,7 +479,7 @@ namespace com.bridenia.iAG {
 					calcTargetLineGeometry();
 
 					statusCalibrationStage = -1;
-					sysStatus = 0;
+					sysStatus = STATUS_NOT_GUIDE;
 					buttonGuide.Enabled = false;
 					buttonCamera.Enabled = true;
 					buttonConfig.Enabled = true;
@@ -522,7 +522,7 @@ namespace com.bridenia.iAG {
 					break;
 
 				default:
-					sysStatus = 0;
+					sysStatus = STATUS_NOT_GUIDE;
 					if (isLoggingEnable){
 						logger.Warn("Calibaration Failed");
 					}

@@ -641,7 +641,7 @@ namespace com.bridenia.iAG
 
         private void setReadyMode()
         {
-            this.sysStatus = 0;
+            this.sysStatus = STATUS_NOT_GUIDE;
             buttonGuide.Enabled = false;
             buttonCamera.Enabled = true;
             buttonConfig.Enabled = true;

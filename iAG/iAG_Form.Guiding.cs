@@ -404,7 +404,7 @@ namespace com.bridenia.iAG
 
 		private void buttonGuide_Click(object sender, EventArgs e)
 		{
-			if (sysStatus == 1 || sysStatus == 2)
+			if (sysStatus == STATUS_GUIDE || sysStatus == STATUS_CALIBRATION)
 			{
 				if (isLoggingEnable) logger.Info("Entering READY Mode");
 				setReadyMode();
@@ -471,7 +471,7 @@ namespace com.bridenia.iAG
 						if (isLoggingEnable) logger.Info("Exposure is interrupted for entering Power Suspend Mode.");
 						Thread.Sleep((int)iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
-					if (sysStatus == 1 || sysStatus == 2)
+					if (sysStatus == STATUS_GUIDE || sysStatus == STATUS_CALIBRATION)
 					{
 						buttonGuide.PerformClick();
 						if (isLoggingEnable) logger.Info("Guide is interrupted for entering Power Suspend Mode.");
@@ -616,7 +616,7 @@ namespace com.bridenia.iAG
 			int toDo = 0;
 			noticeFlag = (int)NoticeType.NONE;
 
-			if (sysStatus == 0 && buttonCamera.Text == iAGTextResource.LabelCameraStop)
+			if (sysStatus == STATUS_NOT_GUIDE && buttonCamera.Text == iAGTextResource.LabelCameraStop)
 			{
 				//ガイドスタート
 				if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -665,7 +665,7 @@ namespace com.bridenia.iAG
 						if (x256 > checkWidth << 8 && x256 < IMAGE_WIDTH - checkWidth << 8 && y256 > checkWidth << 8 && y256 < 480 - checkWidth << 8)
 						{
 							if (isLoggingEnable) logger.Info("Entering Calibration Mode");
-							sysStatus = 2;
+							sysStatus = STATUS_CALIBRATION;
 							calibrationStatus = 0;
 							buttonCamera.Enabled = false;
 							buttonGuide.Enabled = true;
@@ -709,7 +709,7 @@ namespace com.bridenia.iAG
 						myBox.Dispose();
 						//ダークフレーム取得
 						if (isLoggingEnable) logger.Info("Entering Getting DarkFrame Mode");
-						sysStatus = 4;
+						sysStatus = STATUS_GET_DARK_FRAME;
 						buttonCamera.Enabled = false;
 						buttonConfig.Enabled = false;
 						buttonGuide.Enabled = false;
@@ -729,7 +729,7 @@ namespace com.bridenia.iAG
 						break;
 				}
 			}
-			else if (sysStatus == 0 && buttonCamera.Text != iAGTextResource.LabelCameraStop)
+			else if (sysStatus == STATUS_NOT_GUIDE && buttonCamera.Text != iAGTextResource.LabelCameraStop)
 			{
 				if (MessageBox.Show(iAGTextResource.MsgConfirmStartCamera, iAGTextResource.CaptionConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -752,17 +752,17 @@ namespace com.bridenia.iAG
 					bestBrightness = 0;
 					labelStatus.Text = iAGTextResource.LabelFocusAssist;
 					labelStatus.BackColor = Color.Magenta;
-					sysStatus = 8;
+					sysStatus = STATUS_FOCUS_ASSIST;
 					buttonCamera.Enabled = false;
 				}
 			}
-			else if (sysStatus == 8)
+			else if (sysStatus == STATUS_FOCUS_ASSIST)
 			{
 				DialogResult dr = MessageBox.Show(iAGTextResource.MsgConfirmExitFocusAssist, iAGTextResource.CaptionConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				//確認ダイアログでYesのとき
 				if (dr == DialogResult.Yes)
 				{
-					sysStatus = 0;
+					sysStatus = STATUS_NOT_GUIDE;
 					if (isLoggingEnable) logger.Info("Entering idle mode");
 					Thread.Sleep(timer1.Interval * 2);
 					Graphics g = Graphics.FromImage(pictureBox1.Image);

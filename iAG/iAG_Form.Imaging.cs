@@ -27,7 +27,7 @@ namespace com.bridenia.iAG {
 
 			//プレビュー時画素値を下げる
 			int threshold;
-			if (!canDirectPreview && isPreview && sysStatus != 1 && sysStatus != 2) {
+			if (!canDirectPreview && isPreview && sysStatus != STATUS_GUIDE && sysStatus != STATUS_CALIBRATION) {
 				threshold = 0;
 			} else {
 				threshold = trackBarThreshold.Value;
@@ -48,7 +48,7 @@ namespace com.bridenia.iAG {
 				} else {
 					int targetBrightnessCounter = 0;
 
-					if (sysStatus == 0 || sysStatus == 4)
+					if (sysStatus == STATUS_NOT_GUIDE || sysStatus == STATUS_GET_DARK_FRAME)
 					{
 						noticeFlag &= NOTICE_MASK_RESET_GUIDE_STATUS;
 
@@ -65,7 +65,7 @@ namespace com.bridenia.iAG {
 							int lowestBrightness = 255;
 							for (long i = rgb.Length - 4; i >= 0; i -= 4)
 							{
-								if (sysStatus != 4 && isUseDarkSubtraction)
+								if (sysStatus != STATUS_GET_DARK_FRAME && isUseDarkSubtraction)
 								{
 									if (darkRgbValue[i + 1] > rgb[i + 1])
 									{
@@ -77,7 +77,7 @@ namespace com.bridenia.iAG {
 									}
 								}
 
-								if (sysStatus != 4 && isUseMedianFilter)
+								if (sysStatus != STATUS_GET_DARK_FRAME && isUseMedianFilter)
 								{
 									if (i < medianFilterHighLimit && i > medianFilterLowLimit)
 									{
@@ -95,7 +95,7 @@ namespace com.bridenia.iAG {
 										rgbTmpPreScan[i + 1] = rgb[i + 1];
 									}
 								}
-								else if (sysStatus != 4 && isUseGaussianFilter)
+								else if (sysStatus != STATUS_GET_DARK_FRAME && isUseGaussianFilter)
 								{
 									if (i < medianFilterHighLimit - 4 && i > medianFilterLowLimit + 4)
 									{
@@ -164,7 +164,7 @@ namespace com.bridenia.iAG {
 						long x = imageMatrixSize * frameCounter;
 						for (long i = rgb.Length - 4; i >= 0; i -= 4)
 						{
-							if (sysStatus != 4 && isUseDarkSubtraction && !isNeedPreScanInReady)
+							if (sysStatus != STATUS_GET_DARK_FRAME && isUseDarkSubtraction && !isNeedPreScanInReady)
 							{
 								if (darkRgbValue[i + 1] > rgb[i + 1])
 								{
@@ -180,7 +180,7 @@ namespace com.bridenia.iAG {
 							rgbMovingAverageArray[tmpPointer] += ((rgb[i + 1] << 8) - rgbMovingAverageArray[tmpPointer + x]) >> maxFrameCounter;
 							rgbMovingAverageArray[tmpPointer + x] = rgb[i + 1] << 8;
 							long rgbMa = rgbMovingAverageArray[tmpPointer] >> 8;
-							if (rgbMa - threshold > 0 || sysStatus == 4)
+							if (rgbMa - threshold > 0 || sysStatus == STATUS_GET_DARK_FRAME)
 							{
 								if (gravityCenterCalMode == 0)
 								{
@@ -225,7 +225,7 @@ namespace com.bridenia.iAG {
 								rgb[i + 2] = 0;
 							}
 						}
-						if (sysStatus == 4)
+						if (sysStatus == STATUS_GET_DARK_FRAME)
 						{
 							switch(statusCaptureToFile){
 								case 0:
@@ -432,7 +432,7 @@ namespace com.bridenia.iAG {
 							}
 						}
 
-					} else if (sysStatus == 1 && isSkipTurn && isSkipTurnInCorrecting &&!isCaptureDeviceSync) {
+					} else if (sysStatus == STATUS_GUIDE && isSkipTurn && isSkipTurnInCorrecting &&!isCaptureDeviceSync) {
 						isSkipTurn = false;
 						frameCounter--;
 						if (isLoggingEnable) logger.Debug("Ignore This Frame for Correcting");
@@ -604,12 +604,12 @@ namespace com.bridenia.iAG {
 					if (shownImage != null) shownImage.Dispose();
 
 					switch (sysStatus) {
-						case 1: // Guide
+						case STATUS_GUIDE: // Guide
 
 							noticeFlag |= 2;
 							DoGuide();
 							break;
-						case 2: // Calibration
+						case STATUS_CALIBRATION: // Calibration
 							labelStatus.Text = "Calibration Stage:"
 								+ statusCalibrationStage + "-" + retryCounter
 								+ "\r\nabout " + messageCalib;
@@ -619,7 +619,7 @@ namespace com.bridenia.iAG {
 							break;
 					}
 				}
-			} else if(sysStatus == 8){
+			} else if(sysStatus == STATUS_FOCUS_ASSIST){
 				// Focus Assist
 				Bitmap focusAssistBitmap = new Bitmap(focusAssistWidth, focusAssistWidth);
 				Graphics graphicsFromImage = Graphics.FromImage(focusAssistBitmap);
@@ -724,7 +724,7 @@ namespace com.bridenia.iAG {
 					+ statusbarFinishMsgText + finishedTimeExposureString;
 			}
 
-			if (!isCaptureDeviceSync || sysStatus == 8) {
+			if (!isCaptureDeviceSync || sysStatus == STATUS_FOCUS_ASSIST) {
 				Imaging();
 			}
 

@@ -100,7 +100,7 @@ namespace com.bridenia.iAG
 			// mutex lock
 			usbioLock = 0;
 			// initial setting
-			sysStatus = 0;
+			sysStatus = STATUS_NOT_GUIDE;
 			imageMatrixSize = 307200L; // 640*480
 			targetGeoX = 320;
 			targetGeoY = 240;
