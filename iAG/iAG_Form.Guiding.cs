@@ -613,7 +613,7 @@ namespace com.bridenia.iAG
 			long x256 = (long)e.X << 8;
 			long y256 = (long)e.Y << 8;
 
-			int toDo = 0;
+			int toDo = NOTHING_TO_DO;
 			noticeFlag = (int)NoticeType.NONE;
 
 			if (sysStatus == STATUS_NOT_GUIDE && buttonCamera.Text == iAGTextResource.LabelCameraStop)
@@ -621,27 +621,27 @@ namespace com.bridenia.iAG
 				//ガイドスタート
 				if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
 				{
-					toDo = 2;
+					toDo = START_TO_GUIDE;
 				}
 				//キャリブレーション
 				if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 				{
-					toDo = 1;
+					toDo = START_TO_CALIBRATION;
 				}
 
-				if (toDo == 0)
+				if (toDo == NOTHING_TO_DO)
 				{
 					if (MessageBox.Show(iAGTextResource.MsgConfirmStartGuide, iAGTextResource.CaptionConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						toDo = 2;
+						toDo = START_TO_GUIDE;
 					}
 					else if (MessageBox.Show(iAGTextResource.MsgConfirmStartCalibration, iAGTextResource.CaptionConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						toDo = 1;
+						toDo = START_TO_CALIBRATION;
 					}
 					else if (MessageBox.Show(iAGTextResource.MsgConfirmOutputImage, iAGTextResource.CaptionConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						toDo = 4;
+						toDo = START_TO_GET_DARK_FRAME;
 					}
 				}
 
@@ -658,9 +658,9 @@ namespace com.bridenia.iAG
 
 				switch (toDo)
 				{
-					case 0:
+					case NOTHING_TO_DO:
 						break;
-					case 1:
+					case START_TO_CALIBRATION:
 						//キャリブレーション
 						if (x256 > checkWidth << 8 && x256 < IMAGE_WIDTH - checkWidth << 8 && y256 > checkWidth << 8 && y256 < 480 - checkWidth << 8)
 						{
@@ -692,11 +692,11 @@ namespace com.bridenia.iAG
 							if (isLoggingEnable) logger.Warn("Failed to Entering Calibration Mode for out of Area");
 						}
 						break;
-					case 2:
+					case START_TO_GUIDE:
 						//ガイドスタート
 						StartToGuide(x256, y256);
 						break;
-					case 4:
+					case START_TO_GET_DARK_FRAME:
 						//音声出力
 						if (isPlaySound)
 						{
