@@ -695,7 +695,7 @@ namespace com.bridenia.iAG
 
         private void buttonExposure_Click(object sender, EventArgs e)
         {
-            if (exposureStatus == 0)
+            if (exposureStatus == STATUS_EXPOSURE_IDLE)
             {
                 this.buttonExposure.BackColor = System.Drawing.Color.Red;
 
@@ -730,15 +730,15 @@ namespace com.bridenia.iAG
      
                 if (isLoggingEnable) { logger.Info("Suspend Exposure by user action."); }
 
-                if (exposureStatus == -2)
+                if (exposureStatus == STATUS_EXPOSURE_SUSPEND2)
                 {
                     this.finishedTimeExposureString = "-";
-                    exposureStatus = -1;
+                    exposureStatus = STATUS_EXPOSURE_SUSPEND;
                 }
                 else
                 {
                     this.finishedTimeExposureString = "-";
-                    exposureStatus = -2;
+                    exposureStatus = STATUS_EXPOSURE_SUSPEND2;
                 }
 
             }

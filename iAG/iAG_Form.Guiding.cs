@@ -166,7 +166,7 @@ namespace com.bridenia.iAG
 							if (isEnableWarnGuide && distance2ThresholdTemp > warningDistance2Threshold)
 							{
 								//画素値閾値超えた際に警告を表示するかどうか
-								if ((((exposureStatus == 3) && isWarnGuideWidthInExposing) || (!isWarnGuideWidthInExposing)))
+								if ((((exposureStatus == STATUS_EXPOSURE_EXPOSING) && isWarnGuideWidthInExposing) || (!isWarnGuideWidthInExposing)))
 								{
 									if (isLoggingEnable) logger.Warn("Guide Accuracy Warning:RA/DEC=" + ((double)dX256 / 256).ToString("F") + "/" + ((double)dY256 / 256).ToString("F"));
 								}
@@ -465,7 +465,7 @@ namespace com.bridenia.iAG
 					break;
 				case Microsoft.Win32.PowerModes.Suspend:
 					if (isLoggingEnable) logger.Info("Detect entering Power Suspend Mode.");
-					if (exposureStatus != 0 && exposureStatus != -2 && exposureStatus != -1)
+					if (exposureStatus != STATUS_EXPOSURE_IDLE && exposureStatus != STATUS_EXPOSURE_SUSPEND2 && exposureStatus != STATUS_EXPOSURE_SUSPEND)
 					{
 						buttonExposure.PerformClick();
 						if (isLoggingEnable) logger.Info("Exposure is interrupted for entering Power Suspend Mode.");

@@ -731,10 +731,10 @@ namespace com.bridenia.iAG {
 			//露出状態チェック
 			if (previousExposureStatus != exposureStatus) {
 				switch (exposureStatus) {
-					case 3:
+					case STATUS_EXPOSURE_EXPOSING:
 						noticeFlag |= 1;
 						break;
-					case 4:
+					case STATUS_EXPOSURE_AFTER_EXPOSURE:
 						if (isSaveGraphImagePerExposure) {
 							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
@@ -757,16 +757,16 @@ namespace com.bridenia.iAG {
 						//GuideDirectionの座標を計算して格納(画面用)
 						calcTargetLineGeometry();
 						noticeFlag &= ~1;
-						exposureStatus = 5;
+						exposureStatus = STATUS_EXPOSURE_AFTER_EXPOSURE2;
 						break;
-					case -1:
+					case STATUS_EXPOSURE_SUSPEND:
 						if (isSaveGraphImagePerExposure) {
 							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
 						noticeFlag &= ~1;
 						graphPlugins[numberOfGraphPlugin].NoticeStatus(0);
 						buttonExposure.BackColor = Color.FromKnownColor(KnownColor.Control);
-						exposureStatus = 0;
+						exposureStatus = STATUS_EXPOSURE_IDLE;
 						break;
 					default:
 						noticeFlag &= ~1;
