@@ -306,7 +306,7 @@ namespace com.bridenia.iAG {
 					calcTargetLineGeometry4Calibration(); 
 				}
 				else {
-					if ((statusCalibrationStage != -1) && (calibrationStatus == 3) && (statusCalibrationStage != 9)) {
+					if ((statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD) && (calibrationStatus == 3) && (statusCalibrationStage != STAGE_CALIBRATION_DEC_1WAY_AUTO_DISABLE)) {
 						targetGeoX = IMAGE_WIDTH >> 1;
 						targetGeoY = 240;
 						statusCalibrationStage = 255;
@@ -325,7 +325,7 @@ namespace com.bridenia.iAG {
 				}
 				if ((targetGeoX - gAreaLimit <= 0) || (targetGeoX + gAreaLimit + 1 >= iAG_Form.IMAGE_WIDTH) || (targetGeoY - gAreaLimit <= 0) || (targetGeoY + gAreaLimit + 1 >= 480))
 				{
-					if (statusCalibrationStage != -1)
+					if (statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD)
 					{
 						targetGeoX = IMAGE_WIDTH >> 1;
 						targetGeoY = 240;
@@ -335,7 +335,7 @@ namespace com.bridenia.iAG {
 			}
 
 			switch (statusCalibrationStage) {
-				case -1:
+				case STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD:
 					if ((targetGeoX256 == 0) || (targetGeoY256 == 0)) {
 						if (isLoggingEnable){
 							logger.Warn("Cannot get X or Y Value of Start Point. Waiting...");
@@ -345,7 +345,7 @@ namespace com.bridenia.iAG {
 							if (isLoggingEnable){
 								logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration.");
 							}
-							statusCalibrationStage = 99;
+							statusCalibrationStage = STAGE_CALIBRATION_FAILED;
 						}
 						return;
 					}
@@ -359,7 +359,7 @@ namespace com.bridenia.iAG {
 					}
 					
 					//Next Stage(150722)
-					statusCalibrationStage = 0;
+					statusCalibrationStage = STAGE_CALIBRATION_RA_DIRECTION_DETECT;
 
 					//to notice TimeRemaining
 					totalTime = calibrationTimeRa * 2500 + calibrationTimeDec * 3500 + 5000;//RA1.5s,RA2.5s,RA2.5,DEC0.5,DEC1.5s,DEC2.5s,5s Buffer(msec)
@@ -372,24 +372,24 @@ namespace com.bridenia.iAG {
 
 					return;
 
-				case 0:
+				case STAGE_CALIBRATION_RA_DIRECTION_DETECT:
 					doRACalibrationMotion(1, (calibrationTimeRa * 500));//1.5s
 					return;
 
 
-				case 1:
+				case STAGE_CALIBRATION_RA_MINUS:
 					doRACalibrationMotion(-1, (calibrationTimeRa * 1000));//2.5s
 					return;
 
-				case 2:
+				case STAGE_CALIBRATION_RA_PLUS:
 					doRACalibrationMotion(1, (calibrationTimeRa * 1000));//2.5s
 					return;
 
 
-				case 3:
+				case STAGE_CALIBRATION_DEC_DIRECTION_DETECT:
 					if (isDecDisable) {
 						//pass Calibration
-						statusCalibrationStage = 8;
+						statusCalibrationStage = STAGE_CALIBRATION_FINISH;
 					}
 					else {
 						isDoBackLashCancel = false;
@@ -397,7 +397,7 @@ namespace com.bridenia.iAG {
 					}
 					return;
 
-				case 4:
+				case STAGE_CALIBRATION_DEC_MINUS_BR_CANCEL:
 					if (isDoBackLashCancel) {
 						doDECCalibrationMotion(-1, (calibrationTimeDec * 500));//0.5s				
 					}
@@ -414,22 +414,22 @@ namespace com.bridenia.iAG {
 
 					return;
 
-				case 5:
+				case STAGE_CALIBRATION_DEC_MINUS:
 					doDECCalibrationMotion(-1, (calibrationTimeDec * 1000));//1.0s or 0.5s			
 
 					return;
 
-				case 6:
+				case STAGE_CALIBRATION_DEC_PLUS_BR_CANCEL:
 					doDECCalibrationMotion(1, (calibrationTimeDec * 500));//0.5s				
 
 					return;
 
-				case 7:
+				case STAGE_CALIBRATION_DEC_PLUS:
 					doDECCalibrationMotion(1, (calibrationTimeDec * 1000));
 
 					return;
 
-				case 8:
+				case STAGE_CALIBRATION_FINISH:
 					//force to select D/A 2-way
 					comboBoxGuideMode.SelectedIndex = 1;
 
@@ -450,11 +450,11 @@ namespace com.bridenia.iAG {
 					statusCalibrationStage++;
 					break;
 
-				case 9:
+				case STAGE_CALIBRATION_DEC_1WAY_AUTO_DISABLE:
 					isDoBackLashCancel = false;
 					WaitForAuto1WayDisable((60000 * waitingTimeDec1WayAutoDisable));
 					return;
-				case 10:
+				case STAGE_CALIBRATION_FINAL_BR_CANCEL:
 					if (isDoBackLashCancel) {
 						doDECCalibrationMotion(-1, (calibrationTimeDec * 500));//0.5s
 					}
@@ -467,7 +467,7 @@ namespace com.bridenia.iAG {
 					break;
 
 
-				case 11:
+				case STAGE_CALIBRATION_FINISH2:
 
 					if (isStartGuideAfterCalibration == false) {
 						targetGeoX256 = calibrationGeoX[0];
@@ -478,7 +478,7 @@ namespace com.bridenia.iAG {
 					targetGeoY = (int)(targetGeoY256 >> 8);
 					calcTargetLineGeometry();
 
-					statusCalibrationStage = -1;
+					statusCalibrationStage = STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD;
 					sysStatus = STATUS_NOT_GUIDE;
 					buttonGuide.Enabled = false;
 					buttonCamera.Enabled = true;
@@ -568,7 +568,7 @@ namespace com.bridenia.iAG {
 					labelMessage.Text = "";
 
 					calibrationStatus = 0;
-					statusCalibrationStage = -1;
+					statusCalibrationStage = STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD;
 					buttonCamera.Enabled = true;
 					buttonConfig.Enabled = true;
 					buttonGuide.Enabled = false;

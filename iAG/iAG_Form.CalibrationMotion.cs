@@ -44,7 +44,7 @@ namespace com.bridenia.iAG
                         break;
                     case STATUS_CALIBRATION_MOVE_DONE:
                         calibrationTimeArray[statusCalibrationStage + 1] = gsw.ElapsedMilliseconds;
-                        if ((calibrationTimeArray[statusCalibrationStage + 1] < (calTimemsec / 2) || ((statusCalibrationStage == 0) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))))
+                        if ((calibrationTimeArray[statusCalibrationStage + 1] < (calTimemsec / 2) || ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))))
                         {
                             // Abnormal end
                             retryCounter++;
@@ -52,13 +52,13 @@ namespace com.bridenia.iAG
                             {
                                 // Finish and Cancel
                                 if (isLoggingEnable) { logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration."); }
-                                statusCalibrationStage = 99;
+                                statusCalibrationStage = STAGE_CALIBRATION_FAILED;
                             }
                             else
                             {
                                 Thread.Sleep(calTimemsec);
 
-                                if ((statusCalibrationStage == 0) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))
+                                if ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))
                                 {
                                     calibrationTimeRa = calibrationTimeRa + 2;
                                     calibrationGeoX[0] = iagGeo.XOfGravityCenter256;
@@ -90,7 +90,7 @@ namespace com.bridenia.iAG
                     case STATUS_CALIBRATION_SET_VALUE:
                         if (maxFrameCounterValue == frameCounter)
                         {
-                            if (statusCalibrationStage == 0)
+                            if (statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT)
                             {
                                 if (iagGeo.XOfGravityCenter256 < calibrationGeoX[0])
                                 {
@@ -108,10 +108,10 @@ namespace com.bridenia.iAG
                             calibrationGeoX[statusCalibrationStage + 1] = iagGeo.XOfGravityCenter256;
                             calibrationGeoY[statusCalibrationStage + 1] = iagGeo.YOfGravityCenter256;
 
-                            if ((statusCalibrationStage == 2) && (calcRaCalibration(calibrationGeoX, calibrationGeoY, calibrationTimeArray, calibrationTimeRa) != 0))
+                            if ((statusCalibrationStage == STAGE_CALIBRATION_RA_PLUS) && (calcRaCalibration(calibrationGeoX, calibrationGeoY, calibrationTimeArray, calibrationTimeRa) != 0))
                             {
                                 // Divide error exist
-                                statusCalibrationStage = 99;
+                                statusCalibrationStage = STAGE_CALIBRATION_FAILED;
                             }
                             statusCalibrationStage++;
                             calibrationStatus = STATUS_CALIBRATION_BEFORE;
@@ -169,7 +169,7 @@ namespace com.bridenia.iAG
                             {
                                 // Finish and Cancel
                                 if (isLoggingEnable) { logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration."); }
-                                statusCalibrationStage = 99;
+                                statusCalibrationStage = STAGE_CALIBRATION_FAILED;
                             }
                             else
                             {
@@ -213,7 +213,7 @@ namespace com.bridenia.iAG
                                 {
                                     // Finish and Cancel
                                     if (isLoggingEnable) { logger.Debug("Retry counter is Maximum.Terminate Calibration."); }
-                                    statusCalibrationStage = 99;
+                                    statusCalibrationStage = STAGE_CALIBRATION_FAILED;
                                 }
                                 else
                                 {
@@ -223,7 +223,7 @@ namespace com.bridenia.iAG
                             }
                             else
                             {
-                                if ((statusCalibrationStage == 3) && (iagGeo.YOfGravityCenter256 >= previousCalibrationY256))
+                                if ((statusCalibrationStage == STAGE_CALIBRATION_DEC_DIRECTION_DETECT) && (iagGeo.YOfGravityCenter256 >= previousCalibrationY256))
                                 {
                                     if (calibrationParameter.IsDecReverse)
                                     {

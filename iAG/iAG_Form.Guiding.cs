@@ -684,7 +684,7 @@ namespace com.bridenia.iAG
 
 							RefreshRgbArray();
 							frameCounter = 1;
-							statusCalibrationStage = -1;
+							statusCalibrationStage = STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD;
 
 						}
 						else

@@ -377,7 +377,7 @@ namespace com.bridenia.iAG
 			// rotate angle
 			calibrationParameter.RotateAngle256 = 0;
 			// calibrationStage init
-			statusCalibrationStage = -1;
+			statusCalibrationStage = STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD;
 			// dead zone size threshold init
 			calibrationParameter.ThresholdPixelPlus256 = (int)(calibrationParameter.ThresholdPixel * 91.0);
 			calibrationParameter.ThresholdPixelMinus256 = (int)(calibrationParameter.ThresholdPixel * -91.0);
