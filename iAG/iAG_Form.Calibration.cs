@@ -306,7 +306,7 @@ namespace com.bridenia.iAG {
 					calcTargetLineGeometry4Calibration(); 
 				}
 				else {
-					if ((statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD) && (calibrationStatus == 3) && (statusCalibrationStage != STAGE_CALIBRATION_DEC_1WAY_AUTO_DISABLE)) {
+					if ((statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD) && (calibrationStatus == STATUS_CALIBRATION_GET_GEOMETRY) && (statusCalibrationStage != STAGE_CALIBRATION_DEC_1WAY_AUTO_DISABLE)) {
 						targetGeoX = IMAGE_WIDTH >> 1;
 						targetGeoY = 240;
 						statusCalibrationStage = 255;
@@ -341,7 +341,7 @@ namespace com.bridenia.iAG {
 							logger.Warn("Cannot get X or Y Value of Start Point. Waiting...");
 						}
 						retryCounter++;
-						if (retryCounter > 99) {
+						if (retryCounter > MAX_RETRY_COUNT) {
 							if (isLoggingEnable){
 								logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration.");
 							}
@@ -567,7 +567,7 @@ namespace com.bridenia.iAG {
 					}//end for(int j = 0 , j< WAVE_FILE_EXPOSURE_REMAIN_TIME_SHIFT_NUMBER;j++)
 					labelMessage.Text = "";
 
-					calibrationStatus = 0;
+					calibrationStatus = STATUS_CALIBRATION_BEFORE;
 					statusCalibrationStage = STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD;
 					buttonCamera.Enabled = true;
 					buttonConfig.Enabled = true;

@@ -44,11 +44,11 @@ namespace com.bridenia.iAG
                         break;
                     case STATUS_CALIBRATION_MOVE_DONE:
                         calibrationTimeArray[statusCalibrationStage + 1] = gsw.ElapsedMilliseconds;
-                        if ((calibrationTimeArray[statusCalibrationStage + 1] < (calTimemsec / 2) || ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))))
+                        if ((calibrationTimeArray[statusCalibrationStage + 1] < (calTimemsec / 2) || ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < MOVEMENT_THRESHOLD_IN_CALIBRATION))))
                         {
                             // Abnormal end
                             retryCounter++;
-                            if (retryCounter > 99)
+                            if (retryCounter > MAX_RETRY_COUNT)
                             {
                                 // Finish and Cancel
                                 if (isLoggingEnable) { logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration."); }
@@ -58,7 +58,7 @@ namespace com.bridenia.iAG
                             {
                                 Thread.Sleep(calTimemsec);
 
-                                if ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < 512))
+                                if ((statusCalibrationStage == STAGE_CALIBRATION_RA_DIRECTION_DETECT) && (Math.Abs(iagGeo.XOfGravityCenter256 - calibrationGeoX[0]) < MOVEMENT_THRESHOLD_IN_CALIBRATION))
                                 {
                                     calibrationTimeRa = calibrationTimeRa + 2;
                                     calibrationGeoX[0] = iagGeo.XOfGravityCenter256;
@@ -165,7 +165,7 @@ namespace com.bridenia.iAG
                         {
                             // Abnormal end
                             retryCounter++;
-                            if (retryCounter > 99)
+                            if (retryCounter > MAX_RETRY_COUNT)
                             {
                                 // Finish and Cancel
                                 if (isLoggingEnable) { logger.Debug("Calibration Stage:" + statusCalibrationStage.ToString() + " Retry counter is Maximum.Terminate Calibration."); }
@@ -209,7 +209,7 @@ namespace com.bridenia.iAG
                             {
                                 //Retry
                                 retryCounter++;
-                                if (retryCounter > 99)
+                                if (retryCounter > MAX_RETRY_COUNT)
                                 {
                                     // Finish and Cancel
                                     if (isLoggingEnable) { logger.Debug("Retry counter is Maximum.Terminate Calibration."); }

@@ -666,7 +666,7 @@ namespace com.bridenia.iAG
 						{
 							if (isLoggingEnable) logger.Info("Entering Calibration Mode");
 							sysStatus = STATUS_CALIBRATION;
-							calibrationStatus = 0;
+							calibrationStatus = STATUS_CALIBRATION_BEFORE;
 							buttonCamera.Enabled = false;
 							buttonGuide.Enabled = true;
 							buttonConfig.Enabled = false;
