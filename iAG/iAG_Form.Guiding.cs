@@ -716,7 +716,7 @@ namespace com.bridenia.iAG
 						labelStatus.Text = iAGTextResource.LabelGetDarkFrame;
 						labelStatus.BackColor = Color.Gray;
 						//ダークフレームの枚数指定とフレームキャプチャフラグを立てる
-						statusCaptureToFile = 0;
+						statusCaptureToFile = STATUS_DARK_CAPTURE_PREVIOUS;
 
 						//現在の、処理パラメータの退避
 						temporaryMaxFrameCount = maxFrameCounter;

@@ -228,30 +228,30 @@ namespace com.bridenia.iAG {
 						if (sysStatus == STATUS_GET_DARK_FRAME)
 						{
 							switch(statusCaptureToFile){
-								case 0:
+								case STATUS_DARK_CAPTURE_PREVIOUS:
 									if (isEndOfTurn)
 									{
-										statusCaptureToFile = 1;
+										statusCaptureToFile = STATUS_DARK_CAPTURE_PREVIOUS2;
 									}
 									break;
 
-								case 1:
+								case STATUS_DARK_CAPTURE_PREVIOUS2:
 									if (isEndOfTurn)
 									{
-										statusCaptureToFile = 2;
+										statusCaptureToFile = STATUS_DARK_CAPTURE_GET;
 									}
 									break;
 
-								case 2:
+								case STATUS_DARK_CAPTURE_GET:
 									if (isEndOfTurn)
 									{
-										statusCaptureToFile = 3;
+										statusCaptureToFile = STATUS_DARK_CAPTURE_AFTER;
 										darkBitmap = VideoCapture.ByteArrayToBitmap(rgb, tempLength, offsetXPlusLength);
 										darkRgbValue = VideoCapture.BitmapToByteArray(darkBitmap);
 									}
 									break;
 
-								case 3:
+								case STATUS_DARK_CAPTURE_AFTER:
 									comboBoxDisplayStyle.SelectedIndex = temporaryImageMode;
 									trackBarThreshold.Value = temporaryBrightnessThreshold;
 									checkBoxEnableDarkFrameSubtraction.Enabled = true;
