@@ -606,7 +606,7 @@ namespace com.bridenia.iAG {
 					switch (sysStatus) {
 						case STATUS_GUIDE: // Guide
 
-							noticeFlag |= 2;
+							noticeFlag |= NOTICE_MASK_IS_GUIDING;
 							DoGuide();
 							break;
 						case STATUS_CALIBRATION: // Calibration
@@ -614,7 +614,7 @@ namespace com.bridenia.iAG {
 								+ statusCalibrationStage + "-" + retryCounter
 								+ "\r\nabout " + messageCalib;
 
-							noticeFlag |= 4;
+							noticeFlag |= NOTICE_MASK_IS_CALIBRATING;
 							DoCalibration();
 							break;
 					}
@@ -732,7 +732,7 @@ namespace com.bridenia.iAG {
 			if (previousExposureStatus != exposureStatus) {
 				switch (exposureStatus) {
 					case STATUS_EXPOSURE_EXPOSING:
-						noticeFlag |= 1;
+						noticeFlag |= NOTICE_MASK_IS_EXPOSING;
 						break;
 					case STATUS_EXPOSURE_AFTER_EXPOSURE:
 						if (isSaveGraphImagePerExposure) {
@@ -756,20 +756,20 @@ namespace com.bridenia.iAG {
 						}
 						//GuideDirectionの座標を計算して格納(画面用)
 						calcTargetLineGeometry();
-						noticeFlag &= ~1;
+						noticeFlag &= ~NOTICE_MASK_IS_EXPOSING;
 						exposureStatus = STATUS_EXPOSURE_AFTER_EXPOSURE2;
 						break;
 					case STATUS_EXPOSURE_SUSPEND:
 						if (isSaveGraphImagePerExposure) {
 							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
-						noticeFlag &= ~1;
+						noticeFlag &= ~NOTICE_MASK_IS_EXPOSING;
 						graphPlugins[numberOfGraphPlugin].NoticeStatus(0);
 						buttonExposure.BackColor = Color.FromKnownColor(KnownColor.Control);
 						exposureStatus = STATUS_EXPOSURE_IDLE;
 						break;
 					default:
-						noticeFlag &= ~1;
+						noticeFlag &= ~NOTICE_MASK_IS_EXPOSING;
 						break;
 				}
 			}
