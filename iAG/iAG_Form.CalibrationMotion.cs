@@ -511,7 +511,7 @@ namespace com.bridenia.iAG
         {
             this.guideMode = comboBoxGuideMode.SelectedIndex;
 
-            if (guideMode == 1)
+            if (guideMode == GUIDE_MODE_VARIABLE)
             {
                 this.labelCorrectRatioValue.Text = variableModeEffectiveRatio.ToString() + "/" + variableModeEffectiveDECRatio.ToString();
             }
