@@ -31,7 +31,7 @@ namespace com.bridenia.iAG {
 				gAreaLimit = guideWidth;
 			}
 
-			if ((xDown256 > (gAreaLimit << 8)) && (xDown256 < ((IMAGE_WIDTH - gAreaLimit) << 8)) && (yDown256 > (gAreaLimit << 8)) && (yDown256 < ((480 - gAreaLimit) << 8))) {
+			if ((xDown256 > (gAreaLimit << 8)) && (xDown256 < ((IMAGE_WIDTH - gAreaLimit) << 8)) && (yDown256 > (gAreaLimit << 8)) && (yDown256 < ((IMAGE_HIGHT - gAreaLimit) << 8))) {
 
 				if (isLoggingEnable){
 					logger.Info("Entering Guide Mode");
@@ -323,7 +323,7 @@ namespace com.bridenia.iAG {
 				{
 					gAreaLimit = guideWidth;
 				}
-				if ((targetGeoX - gAreaLimit <= 0) || (targetGeoX + gAreaLimit + 1 >= iAG_Form.IMAGE_WIDTH) || (targetGeoY - gAreaLimit <= 0) || (targetGeoY + gAreaLimit + 1 >= 480))
+				if ((targetGeoX - gAreaLimit <= 0) || (targetGeoX + gAreaLimit + 1 >= iAG_Form.IMAGE_WIDTH) || (targetGeoY - gAreaLimit <= 0) || (targetGeoY + gAreaLimit + 1 >= IMAGE_HIGHT))
 				{
 					if (statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD)
 					{

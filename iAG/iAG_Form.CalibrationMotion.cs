@@ -578,7 +578,7 @@ namespace com.bridenia.iAG
 
         private void RefreshRgbMovingAverageArray()
         {
-            for (int i = 0; i < (imageMatrixSize * 16); i++)
+            for (int i = 0; i < (imageMatrixSize * MAX_MOVING_AVERAGE_FRAMES); i++)
             {
                 this.rgbMovingAverageArray[i] = 0;
             }

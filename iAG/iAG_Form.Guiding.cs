@@ -31,7 +31,7 @@ namespace com.bridenia.iAG
 					targetGeoX256 = (long)(startTargetX256 + metcalfRaSpeedmsec * sp);
 					targetGeoY256 = (long)(startTargetY256 + metcalfDecSpeedmsec * sp);
 					// ターゲットが画像の端を超えないようにする。
-					if (targetGeoX256 > checkWidth << 8 && targetGeoX256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && targetGeoY256 > checkWidth << 8 && targetGeoY256 < 480 - checkWidth << 8)
+					if (targetGeoX256 > checkWidth << 8 && targetGeoX256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && targetGeoY256 > checkWidth << 8 && targetGeoY256 < IMAGE_HIGHT - checkWidth << 8)
 					{
 						targetGeoX = (int)(targetGeoX256 >> 8);
 						targetGeoY = (int)(targetGeoY256 >> 8);
@@ -68,7 +68,7 @@ namespace com.bridenia.iAG
 						}
 
 						//ターゲットの設定（保持）位置が画像枠に対して近すぎないようにする。
-						if (iagGeo.XOfGravityCenter256 > checkWidth << 8 && iagGeo.XOfGravityCenter256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && iagGeo.YOfGravityCenter256 > checkWidth << 8 && iagGeo.YOfGravityCenter256 < 480 - checkWidth << 8)
+						if (iagGeo.XOfGravityCenter256 > checkWidth << 8 && iagGeo.XOfGravityCenter256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && iagGeo.YOfGravityCenter256 > checkWidth << 8 && iagGeo.YOfGravityCenter256 < IMAGE_HIGHT - checkWidth << 8)
 						{
 							targetGeoX = (int)(iagGeo.XOfGravityCenter256 >> 8);
 							targetGeoY = (int)(iagGeo.YOfGravityCenter256 >> 8);
@@ -662,7 +662,7 @@ namespace com.bridenia.iAG
 						break;
 					case START_TO_CALIBRATION:
 						//キャリブレーション
-						if (x256 > checkWidth << 8 && x256 < IMAGE_WIDTH - checkWidth << 8 && y256 > checkWidth << 8 && y256 < 480 - checkWidth << 8)
+						if (x256 > checkWidth << 8 && x256 < IMAGE_WIDTH - checkWidth << 8 && y256 > checkWidth << 8 && y256 < IMAGE_HIGHT - checkWidth << 8)
 						{
 							if (isLoggingEnable) logger.Info("Entering Calibration Mode");
 							sysStatus = STATUS_CALIBRATION;
@@ -767,7 +767,7 @@ namespace com.bridenia.iAG
 					Thread.Sleep(timer1.Interval * 2);
 					Graphics g = Graphics.FromImage(pictureBox1.Image);
 					//Image clearUp
-					using (SolidBrush b = new SolidBrush(Color.FromArgb(32, 32, 32))) g.FillRectangle(b, 0, 0, IMAGE_WIDTH, 480);
+					using (SolidBrush b = new SolidBrush(Color.FromArgb(32, 32, 32))) g.FillRectangle(b, 0, 0, IMAGE_WIDTH, IMAGE_HIGHT);
 					g.Dispose();
 					pictureBox1.Refresh();
 

@@ -43,7 +43,7 @@ namespace com.bridenia.iAG {
 
 				bmp.Dispose();
 
-				if (rgb.Length != 640 * 480 * 4) {
+				if (rgb.Length != IMAGE_WIDTH * IMAGE_HIGHT * 4) {
 					if (isLoggingEnable) logger.Warn("Skipped capturing because of illegal size of image.");
 				} else {
 					int targetBrightnessCounter = 0;
@@ -690,7 +690,7 @@ namespace com.bridenia.iAG {
 				Image shownImage = pictureBox1.Image;
 				using (Bitmap frame = VideoCapture.ByteArrayToBitmap(rgb, focusAssistWidth, focusAssistWidth))
 				{
-					pictureBox1.Image = new Bitmap(frame, 480, 480);
+					pictureBox1.Image = new Bitmap(frame, FOCUSING_ASSIST_SCREEN_WIDTH, FOCUSING_ASSIST_SCREEN_WIDTH);
 				}
 				if (shownImage != null) shownImage.Dispose();
 				pictureBox1.Refresh();
@@ -738,7 +738,7 @@ namespace com.bridenia.iAG {
 						if (isSaveGraphImagePerExposure) {
 							pictureBoxGraph.Image.Save(System.IO.Path.Combine(iAGPathName, "images", "iAGGraph_" + DateTime.Now.ToString("yyyyMMddHHmmss") + @".png"), System.Drawing.Imaging.ImageFormat.Png);
 						}
-						if (targetGeoX + shiftPerExposure > guideWidth && targetGeoX + shiftPerExposure < 640 - guideWidth) {
+						if (targetGeoX + shiftPerExposure > guideWidth && targetGeoX + shiftPerExposure < IMAGE_WIDTH - guideWidth) {
 							targetGeoX += shiftPerExposure;
 							targetGeoX256 += shiftPerExposure << 8;
 							if (isEnableMetcalfGuide) {
@@ -747,7 +747,7 @@ namespace com.bridenia.iAG {
 						}
 						if (!isDecDisable &&
 							!calibrationParameter.IsDecPlusDisable && !calibrationParameter.IsDecMinusDisble &&
-							targetGeoY + shiftPerExposure > guideWidth && targetGeoY + shiftPerExposure < 480 - guideWidth) {
+							targetGeoY + shiftPerExposure > guideWidth && targetGeoY + shiftPerExposure < IMAGE_HIGHT - guideWidth) {
 							targetGeoY += shiftPerExposure;
 							targetGeoY256 += ShiftPerExposure << 8;
 							if (isEnableMetcalfGuide) {

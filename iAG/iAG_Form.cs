@@ -86,7 +86,7 @@ namespace com.bridenia.iAG
 		readonly string statusbarCountMsgText = iAGTextResource.LabelSbCount; //"Count:";
 		readonly string statusbarFinishMsgText = iAGTextResource.LabelSbFinish; //"Finished Time:";
 	
-		private Bitmap darkBitmap = new Bitmap(640, 480);
+		private Bitmap darkBitmap = new Bitmap(IMAGE_WIDTH, IMAGE_HIGHT);
 
 
 		public iAG_Form()
@@ -478,7 +478,7 @@ namespace com.bridenia.iAG
 					}
 				}
 				activeCaptureDevice = captureDevicePlugins[numberOfCaptureDevicePlugin];
-				activeCaptureDevice.Activate(numberOfActiveCaptureDevice, previewPanel, IMAGE_WIDTH, 480, this.Handle);
+				activeCaptureDevice.Activate(numberOfActiveCaptureDevice, previewPanel, IMAGE_WIDTH, IMAGE_HIGHT, this.Handle);
 				
 				isCaptureDeviceSync = activeCaptureDevice.IsSync;
 				canDirectPreview = activeCaptureDevice.CanDirectPreview;
@@ -499,7 +499,7 @@ namespace com.bridenia.iAG
 			}
 
 			// create IIAGeometry
-			iagGeo = new iAGGeometry(IMAGE_WIDTH, 480, 4);
+			iagGeo = new iAGGeometry(IMAGE_WIDTH, IMAGE_HIGHT, MAGNIFACTION);
 			// set control pluginname
 			toolStripStatusLabelTelescopeControl.Text = telescopeControlPlugins[numberOfTelescopeControlPlugin].Name;
 			
