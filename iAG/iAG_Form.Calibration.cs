@@ -537,7 +537,7 @@ namespace com.bridenia.iAG {
 						playMySound(WAVE_FILE_CALIBRATION_FAILED);
 					}
 
-					for (int j = 0; j < WAVE_FILE_EXPOSURE_REMAIN_TIME_SHIFT_NUMBER; j++) {
+					for (int j = 0; j < 50; j++) {
 						bool isTelescopeControlStatusLocked = (telescopeControlPlugins[numberOfTelescopeControlPlugin].IsRaLocked || telescopeControlPlugins[numberOfTelescopeControlPlugin].IsDecLocked);
 						if (isTelescopeControlStatusLocked) {
 							Thread.Sleep(400);
@@ -564,7 +564,7 @@ namespace com.bridenia.iAG {
 							}
 						}
 
-					}//end for(int j = 0 , j< WAVE_FILE_EXPOSURE_REMAIN_TIME_SHIFT_NUMBER;j++)
+					}//end for(int j = 0 , j< 50;j++)
 					labelMessage.Text = "";
 
 					calibrationStatus = STATUS_CALIBRATION_BEFORE;

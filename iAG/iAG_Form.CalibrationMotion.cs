@@ -143,7 +143,7 @@ namespace com.bridenia.iAG
                 }
 
                 calibrationStatus = STATUS_CALIBRATION_MOVE_DONE;
-                if (isDecDisable) { calTimemsec = STAGE_CALIBRATION_FINAL_BR_CANCEL; }
+                if (isDecDisable) { calTimemsec = 10; }
                 gsw.Reset(); 
                 gsw.Start();
                 if (isLoggingEnable) { logger.Debug("Calibration:Starting Timer"); }

@@ -166,10 +166,10 @@ namespace com.bridenia.iAG
             // trackBarThreshold
             // 
             resources.ApplyResources(this.trackBarThreshold, "trackBarThreshold");
-            this.trackBarThreshold.LargeChange = com.bridenia.iAG.iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL;
+            this.trackBarThreshold.LargeChange = 10;
             this.trackBarThreshold.Maximum = 255;
             this.trackBarThreshold.Name = "trackBarThreshold";
-            this.trackBarThreshold.TickFrequency = com.bridenia.iAG.iAG_Form.THRESHOLD_SPEED_GOTO_ORIGIN_IN_CALIBRATION;
+            this.trackBarThreshold.TickFrequency = 64;
             this.trackBarThreshold.Scroll += new System.EventHandler(this.trackBarThreshold_Scroll);
             // 
             // labelThresoldValue

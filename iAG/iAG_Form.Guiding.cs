@@ -263,7 +263,7 @@ namespace com.bridenia.iAG
 						decCorrect = correctShift * reverseFactor;
 						break;
 				}
-				if (Math.Abs(decCorrect) < iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL)
+				if (Math.Abs(decCorrect) < 10)
 				{
 					decCorrect = 0;
 				}
@@ -299,7 +299,7 @@ namespace com.bridenia.iAG
 						break;
 				}
 
-				if (Math.Abs(decCorrect) < iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL)
+				if (Math.Abs(decCorrect) < 10)
 				{
 					decCorrect=0;
 				}
@@ -345,7 +345,7 @@ namespace com.bridenia.iAG
 						raCorrect = correctShift * reverseFactor;
 						break;
 				}
-				if (Math.Abs(raCorrect) < iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL)
+				if (Math.Abs(raCorrect) < 10)
 				{
 					raCorrect = 0;
 				}
@@ -384,7 +384,7 @@ namespace com.bridenia.iAG
 						break;
 				}
 
-				if (Math.Abs(raCorrect) < iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL)
+				if (Math.Abs(raCorrect) < 10)
 				{
 					raCorrect=0;
 				}
@@ -436,7 +436,7 @@ namespace com.bridenia.iAG
 		private void iAG_Form_Load(object sender, System.EventArgs e)
 		{
 			Microsoft.Win32.SystemEvents.PowerModeChanged += new Microsoft.Win32.PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
-			Thread.Sleep((int)iAG_Form.STAGE_CALIBRATION_FINAL_BR_CANCEL);
+			Thread.Sleep(10);
 		}
 
 		private void iAG_Form_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -702,7 +702,7 @@ namespace com.bridenia.iAG
 						{
 							playMySound(iAG_Form.WAVE_FILE_START_TO_GET_DARK_FRAME);
 						}
-						Thread.Sleep((int)(STAGE_CALIBRATION_FINAL_BR_CANCEL * 10));
+						Thread.Sleep(100);
 						//光量確認
 						MyMessageBox myBox = new MyMessageBox(iAGTextResource.MsgConfirmReadyGetDarkFrame);
 						myBox.ShowDialog();
