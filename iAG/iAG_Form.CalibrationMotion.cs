@@ -312,10 +312,10 @@ namespace com.bridenia.iAG
                             {
                                 if (isLoggingEnable) { logger.Debug("+DetectPoint(RA.DEC)=" + currentX256.ToString() + "," + currentY256.ToString()); }
                                 // convert DEC minus point
-                                double decMinusPoint = (double)((dec1WayDisableOriginalX256 - currentX256) * Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256) + (currentY256 - dec1WayDisableOriginalY256) * Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+                                double decMinusPoint = (dec1WayDisableOriginalX256 - currentX256) * Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256) + (currentY256 - dec1WayDisableOriginalY256) * Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256);
 
                                 graphPlugins[numberOfGraphPlugin].Draw(0, (long)decMinusPoint, 0, 0, com.bridenia.iAG.Graph.DrawStatus.No);
-                                lsm.addParameter((double)gsw.ElapsedMilliseconds / 1000.0, decMinusPoint);
+                                lsm.addParameter(gsw.ElapsedMilliseconds / 1000.0, decMinusPoint);
 
                                 labelDeltaRAPixelValue.Text = "-";
                                 labelDeltaDECPixelValue.Text = (decMinusPoint / 256.0).ToString("F");
@@ -713,7 +713,7 @@ namespace com.bridenia.iAG
                     }
                 }
 
-                DateTime expFinishTime = DateTime.Now.AddSeconds((double)totalExpSecs);
+                DateTime expFinishTime = DateTime.Now.AddSeconds(totalExpSecs);
                 this.finishedTimeExposureString = expFinishTime.ToLongTimeString();
 
 

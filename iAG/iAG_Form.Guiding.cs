@@ -257,7 +257,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//ここは間隔で移動距離に応じて動き変える動き
-						decCorrect = (int)((double)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10) / plusSpeed);
+						decCorrect = (int)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10 / plusSpeed);
 						break;
 					default:
 						decCorrect = correctShift * reverseFactor;
@@ -292,7 +292,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//ここは間隔で移動距離に応じて動き変える動き
-						decCorrect = (int)((double)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10) / (isDecReverse ? calibrationParameter.DecMinusSpeed : calibrationParameter.DecPlusSpeed));
+						decCorrect = (int)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10 / (isDecReverse ? calibrationParameter.DecMinusSpeed : calibrationParameter.DecPlusSpeed));
 						break;
 					default:
 						decCorrect = correctShift * reverseFactor;
@@ -339,7 +339,7 @@ namespace com.bridenia.iAG
 						raCorrect = correctShift * reverseFactor;
 						break;
 					case (int)GuideModeType.FLEXIBLE:
-						raCorrect = (int)((double)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10) / plusSpeed);
+						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / plusSpeed);
 						break;
 					default:
 						raCorrect = correctShift * reverseFactor;
@@ -377,7 +377,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//移動距離に応じて動きを変える
-						raCorrect = (int)((double)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10) / plusSpeed);
+						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / plusSpeed);
 						break;
 					default:
 						raCorrect = correctShift * reverseFactor;
@@ -469,20 +469,20 @@ namespace com.bridenia.iAG
 					{
 						buttonExposure.PerformClick();
 						if (isLoggingEnable) logger.Info("Exposure is interrupted for entering Power Suspend Mode.");
-						Thread.Sleep((int)iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					if (sysStatus == STATUS_GUIDE || sysStatus == STATUS_CALIBRATION)
 					{
 						buttonGuide.PerformClick();
 						if (isLoggingEnable) logger.Info("Guide is interrupted for entering Power Suspend Mode.");
-						Thread.Sleep((int)iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					if (isCameraEnable)
 					{
 						// trueの時だけカメラ制御
 						buttonCamera.PerformClick();
 						if (isLoggingEnable) logger.Info("CaptureDevice is stopped for entering Power Suspend Mode.");
-						Thread.Sleep((int)iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					activeCaptureDevice.PowerSuspending();
 					if (isLoggingEnable) logger.Info("Ready for entering Power Suspend Mode.");

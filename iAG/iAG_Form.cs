@@ -148,7 +148,7 @@ namespace com.bridenia.iAG
 					try
 					{
 						tcpList.Add((ITelescopeControlPlugin)plugins[i].CreateInstance());
-						tcpList[pluginCount].Initialize((PluginHost.IiAGPluginHost)this);
+						tcpList[pluginCount].Initialize(this);
 					}
 					catch(Exception e)
 					{
@@ -196,7 +196,7 @@ namespace com.bridenia.iAG
 				for(int i = 0; i < graphPlugins.Length; i++)
 				{
 					graphPlugins[i] = (IGraphPlugin)plugins[i].CreateInstance();
-					graphPlugins[i].Initialize((PluginHost.IiAGPluginHost)this);
+					graphPlugins[i].Initialize(this);
 					if(String.Compare(graphPlugins[i].Name, graphPluginName) == 0)
 					{
 						numberOfGraphPlugin = i;
@@ -223,7 +223,7 @@ namespace com.bridenia.iAG
 					for(int i = 0; i < processingFilterPlugins.Length; i++)
 					{
 						processingFilterPlugins[i] = (IProcessingFilterPlugin)plugins[i].CreateInstance();
-						processingFilterPlugins[i].Initialize((PluginHost.IiAGPluginHost)this);
+						processingFilterPlugins[i].Initialize(this);
 						processingFilterPluginDisabledList.Add(i);
 					}
 					// default enabled filters (if setting is valid)
@@ -268,7 +268,7 @@ namespace com.bridenia.iAG
 					try
 					{
 						ecList.Add((IExposureControlPlugin)plugins[i].CreateInstance());
-						ecList[pluginCount].Initialize((PluginHost.IiAGPluginHost)this);;
+						ecList[pluginCount].Initialize(this);;
 					}
 					catch(Exception e)
 					{
@@ -314,7 +314,7 @@ namespace com.bridenia.iAG
 					try
 					{
 						fcList.Add((IFocuserControlPlugin)plugins[i].CreateInstance());
-						fcList[pluginCount].Initialize((PluginHost.IiAGPluginHost)this);
+						fcList[pluginCount].Initialize(this);
 					}
 					catch(Exception e)
 					{
@@ -366,7 +366,7 @@ namespace com.bridenia.iAG
 				labelRAMinusSpeedValue.ForeColor = System.Drawing.SystemColors.Control;
 			}
 			// frame init
-			maxFrameCounterValue = (int)(Math.Pow(2, (double)maxFrameCounter));
+			maxFrameCounterValue = (int)(Math.Pow(2, maxFrameCounter));
 			labelFrames.Text = maxFrameCounterValue.ToString();
 			frameCounter = 1;
 
@@ -412,7 +412,7 @@ namespace com.bridenia.iAG
 					try
 					{
 						cdpList.Add((IO.ICaptureDevicePlugin)plugins[i].CreateInstance());
-						cdpList[pluginCount].Initialize((PluginHost.IiAGPluginHost)this);
+						cdpList[pluginCount].Initialize(this);
 					}
 					catch(Exception e)
 					{
