@@ -90,8 +90,8 @@ namespace com.bridenia.iAG {
 					}
 					else
 					{
-						metcalfRaSpeedmsec = (metcalfRaSpeed * 256.0 * Math.Cos(calibrationParameter.RotateAngle256 * -1 / iAG_Form.RAD_TO_DEG256) + metcalfDecSpeed * 256.0 * Math.Sin(calibrationParameter.RotateAngle256 * -1 / iAG_Form.RAD_TO_DEG256)) / 60000.0;
-						metcalfDecSpeedmsec = ((-1) * metcalfRaSpeed * 256.0 * Math.Sin(calibrationParameter.RotateAngle256 * -1 / iAG_Form.RAD_TO_DEG256) + metcalfDecSpeed * 256.0 * Math.Cos(calibrationParameter.RotateAngle256 * -1 / iAG_Form.RAD_TO_DEG256)) / 60000.0;
+						metcalfRaSpeedmsec = (metcalfRaSpeed * 256.0 * Math.Cos(calibrationParameter.RotateAngle256 * -1 / RAD_TO_DEG256) + metcalfDecSpeed * 256.0 * Math.Sin(calibrationParameter.RotateAngle256 * -1 / RAD_TO_DEG256)) / 60000.0;
+						metcalfDecSpeedmsec = ((-1) * metcalfRaSpeed * 256.0 * Math.Sin(calibrationParameter.RotateAngle256 * -1 / RAD_TO_DEG256) + metcalfDecSpeed * 256.0 * Math.Cos(calibrationParameter.RotateAngle256 * -1 / RAD_TO_DEG256)) / 60000.0;
 					}
 
 					if (isLoggingEnable){
@@ -143,15 +143,15 @@ namespace com.bridenia.iAG {
 
 		private void calcTargetLineGeometry() {
 
-			int raDx = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / iAG_Form.RAD_TO_DEG256));
-			int raDy = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / iAG_Form.RAD_TO_DEG256));
+			int raDx = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int raDy = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
 			raLineLowX = targetGeoX - raDx;
 			raLineLowY = targetGeoY - raDy;
 			raLineHighX = targetGeoX + raDx;
 			raLineHighY = targetGeoY + raDy;
 
-			int decDx = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / iAG_Form.RAD_TO_DEG256));
-			int decDy = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / iAG_Form.RAD_TO_DEG256));
+			int decDx = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int decDy = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
 			decLineLowX = targetGeoX + decDx;
 			decLineLowY = targetGeoY - decDy;
 			decLineHighX = targetGeoX - decDx;
@@ -323,7 +323,7 @@ namespace com.bridenia.iAG {
 				{
 					gAreaLimit = guideWidth;
 				}
-				if ((targetGeoX - gAreaLimit <= 0) || (targetGeoX + gAreaLimit + 1 >= iAG_Form.IMAGE_WIDTH) || (targetGeoY - gAreaLimit <= 0) || (targetGeoY + gAreaLimit + 1 >= IMAGE_HIGHT))
+				if ((targetGeoX - gAreaLimit <= 0) || (targetGeoX + gAreaLimit + 1 >= IMAGE_WIDTH) || (targetGeoY - gAreaLimit <= 0) || (targetGeoY + gAreaLimit + 1 >= IMAGE_HIGHT))
 				{
 					if (statusCalibrationStage != STAGE_CALIBRATION_BRIGHTNESS_THRESHOLD)
 					{
@@ -607,7 +607,7 @@ namespace com.bridenia.iAG {
 			Int64 x2 = calGeometryX256Array[2];
 			Int64 y2 = calGeometryY256Array[2];
 			rotateAngleRad = Math.Atan((y1 - y2) / (double)(x1 - x2));
-			calibrationParameter.RotateAngle256 = (int)(rotateAngleRad * iAG_Form.RAD_TO_DEG256);
+			calibrationParameter.RotateAngle256 = (int)(rotateAngleRad * RAD_TO_DEG256);
 
 			calibrationParameter.RaPlusSpeed = Math.Sqrt(Math.Pow((calGeometryX256Array[3] - calGeometryX256Array[2]),2) + Math.Pow((calGeometryY256Array[3] - calGeometryY256Array[2]), 2)) * 1000 / calTimeArray[3];
 			calibrationParameter.RaMinusSpeed = Math.Sqrt(Math.Pow((calGeometryX256Array[1] - calGeometryX256Array[2]), 2) + Math.Pow((calGeometryY256Array[1] - calGeometryY256Array[2]), 2)) * 1000 / calTimeArray[2];

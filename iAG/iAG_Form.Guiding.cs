@@ -31,7 +31,7 @@ namespace com.bridenia.iAG
 					targetGeoX256 = (long)(startTargetX256 + metcalfRaSpeedmsec * sp);
 					targetGeoY256 = (long)(startTargetY256 + metcalfDecSpeedmsec * sp);
 					// ターゲットが画像の端を超えないようにする。
-					if (targetGeoX256 > checkWidth << 8 && targetGeoX256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && targetGeoY256 > checkWidth << 8 && targetGeoY256 < IMAGE_HIGHT - checkWidth << 8)
+					if (targetGeoX256 > checkWidth << 8 && targetGeoX256 < IMAGE_WIDTH - checkWidth << 8 && targetGeoY256 > checkWidth << 8 && targetGeoY256 < IMAGE_HIGHT - checkWidth << 8)
 					{
 						targetGeoX = (int)(targetGeoX256 >> 8);
 						targetGeoY = (int)(targetGeoY256 >> 8);
@@ -68,7 +68,7 @@ namespace com.bridenia.iAG
 						}
 
 						//ターゲットの設定（保持）位置が画像枠に対して近すぎないようにする。
-						if (iagGeo.XOfGravityCenter256 > checkWidth << 8 && iagGeo.XOfGravityCenter256 < iAG.iAG_Form.IMAGE_WIDTH - checkWidth << 8 && iagGeo.YOfGravityCenter256 > checkWidth << 8 && iagGeo.YOfGravityCenter256 < IMAGE_HIGHT - checkWidth << 8)
+						if (iagGeo.XOfGravityCenter256 > checkWidth << 8 && iagGeo.XOfGravityCenter256 < IMAGE_WIDTH - checkWidth << 8 && iagGeo.YOfGravityCenter256 > checkWidth << 8 && iagGeo.YOfGravityCenter256 < IMAGE_HIGHT - checkWidth << 8)
 						{
 							targetGeoX = (int)(iagGeo.XOfGravityCenter256 >> 8);
 							targetGeoY = (int)(iagGeo.YOfGravityCenter256 >> 8);
@@ -219,7 +219,7 @@ namespace com.bridenia.iAG
 					//ガイド星喪失音声出力
 					if (isPlaySound && !isLostingStar)
 					{
-						playMySound(iAG_Form.WAVE_FILE_GUIDE_STAR_IS_LOST);
+						playMySound(WAVE_FILE_GUIDE_STAR_IS_LOST);
 					}
 					isLostingStar = true;
 				}
@@ -469,20 +469,20 @@ namespace com.bridenia.iAG
 					{
 						buttonExposure.PerformClick();
 						if (isLoggingEnable) logger.Info("Exposure is interrupted for entering Power Suspend Mode.");
-						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					if (sysStatus == STATUS_GUIDE || sysStatus == STATUS_CALIBRATION)
 					{
 						buttonGuide.PerformClick();
 						if (isLoggingEnable) logger.Info("Guide is interrupted for entering Power Suspend Mode.");
-						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					if (isCameraEnable)
 					{
 						// trueの時だけカメラ制御
 						buttonCamera.PerformClick();
 						if (isLoggingEnable) logger.Info("CaptureDevice is stopped for entering Power Suspend Mode.");
-						Thread.Sleep(iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
+						Thread.Sleep(TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE);
 					}
 					activeCaptureDevice.PowerSuspending();
 					if (isLoggingEnable) logger.Info("Ready for entering Power Suspend Mode.");
@@ -700,7 +700,7 @@ namespace com.bridenia.iAG
 						//音声出力
 						if (isPlaySound)
 						{
-							playMySound(iAG_Form.WAVE_FILE_START_TO_GET_DARK_FRAME);
+							playMySound(WAVE_FILE_START_TO_GET_DARK_FRAME);
 						}
 						Thread.Sleep(100);
 						//光量確認
