@@ -143,15 +143,15 @@ namespace com.bridenia.iAG {
 
 		private void calcTargetLineGeometry() {
 
-			int raDx = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
-			int raDy = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int raDx = (int)(40 * Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int raDy = (int)(40 * Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
 			raLineLowX = targetGeoX - raDx;
 			raLineLowY = targetGeoY - raDy;
 			raLineHighX = targetGeoX + raDx;
 			raLineHighY = targetGeoY + raDy;
 
-			int decDx = (int)(40 * System.Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
-			int decDy = (int)(40 * System.Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int decDx = (int)(40 * Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
+			int decDy = (int)(40 * Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256));
 			decLineLowX = targetGeoX + decDx;
 			decLineLowY = targetGeoY - decDy;
 			decLineHighX = targetGeoX - decDx;

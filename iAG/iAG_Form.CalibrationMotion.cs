@@ -314,7 +314,7 @@ namespace com.bridenia.iAG
                                 // convert DEC minus point
                                 double decMinusPoint = (dec1WayDisableOriginalX256 - currentX256) * Math.Sin(calibrationParameter.RotateAngle256 / RAD_TO_DEG256) + (currentY256 - dec1WayDisableOriginalY256) * Math.Cos(calibrationParameter.RotateAngle256 / RAD_TO_DEG256);
 
-                                graphPlugins[numberOfGraphPlugin].Draw(0, (long)decMinusPoint, 0, 0, com.bridenia.iAG.Graph.DrawStatus.No);
+                                graphPlugins[numberOfGraphPlugin].Draw(0, (long)decMinusPoint, 0, 0, DrawStatus.No);
                                 lsm.addParameter(gsw.ElapsedMilliseconds / 1000.0, decMinusPoint);
 
                                 labelDeltaRAPixelValue.Text = "-";
@@ -424,24 +424,24 @@ namespace com.bridenia.iAG
 
             if (isDisablePlus)
             {
-                labelDECPlusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
-                labelDECPlusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
+                labelDECPlusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.ControlText);
+                labelDECPlusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.Control);
             }
             else
             {
-                labelDECPlusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
-                labelDECPlusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
+                labelDECPlusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.Control);
+                labelDECPlusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
             }
 
             if (isDisableMinus)
             {
-                labelDECMinusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
-                labelDECMinusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
+                labelDECMinusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.Control);
+                labelDECMinusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.ControlText);
             }
             else
             {
-                labelDECMinusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
-                labelDECMinusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
+                labelDECMinusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
+                labelDECMinusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.Control);
             }
         }
 
@@ -545,10 +545,10 @@ namespace com.bridenia.iAG
             calibrationParameter.Sigma256 = 0;
             if (!isDecDisable)
             {
-                this.labelDECPlusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
-                this.labelDECMinusSpeedValue.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlText);
-                this.labelDECPlusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
-                this.labelDECMinusSpeedValue.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
+                this.labelDECPlusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
+                this.labelDECMinusSpeedValue.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
+                this.labelDECPlusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.Control);
+                this.labelDECMinusSpeedValue.BackColor = Color.FromKnownColor(KnownColor.Control);
             }
 
             if (isLoggingEnable) { logger.Info("Calibrated values are reset."); }
@@ -568,11 +568,11 @@ namespace com.bridenia.iAG
                 }
                 telescopeControlPlugins[numberOfTelescopeControlPlugin].Inactivate();
 
-                System.Threading.Thread.Sleep(500);
+                Thread.Sleep(500);
                 if (this.isLoggingEnable) { logger.Info("Stopping iAG 0.9.2 beta1"); }
 
                 Properties.Settings.Default.Save();
-                System.Threading.Thread.Sleep(500);
+                Thread.Sleep(500);
             }
         }
 
@@ -635,7 +635,7 @@ namespace com.bridenia.iAG
         {
             if (this.isUseDarkSubtraction)
             {
-                this.darkRgbValue = com.bridenia.IO.Camera.VideoCapture.BitmapToByteArray(this.darkBitmap);
+                this.darkRgbValue = VideoCapture.BitmapToByteArray(this.darkBitmap);
             }
         }
 
@@ -648,7 +648,7 @@ namespace com.bridenia.iAG
             buttonCalibrationReset.Enabled = true;
             comboBoxGuideMode.Enabled = true;
             labelStatus.Text = iAGTextResource.LabelReady;
-            labelStatus.BackColor = System.Drawing.Color.GreenYellow;
+            labelStatus.BackColor = Color.GreenYellow;
         }
 
         private int[] convertArrayStringToInt(string inString)
@@ -697,7 +697,7 @@ namespace com.bridenia.iAG
         {
             if (exposureStatus == STATUS_EXPOSURE_IDLE)
             {
-                this.buttonExposure.BackColor = System.Drawing.Color.Red;
+                this.buttonExposure.BackColor = Color.Red;
 
                 List<int> lstExpArray = new List<int>();
                 int totalExpSecs = 0;

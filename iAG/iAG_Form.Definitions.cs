@@ -146,7 +146,7 @@ namespace com.bridenia.iAG
         public const int WAVE_FILE_EXPOSURE_COUNT_SHIFT_NUMBER = 30;
         public const int WAVE_FILE_EXPOSURE_REMAIN_TIME_SHIFT_NUMBER = 50;
 
-        private com.bridenia.iAG.IO.ITelescopeControlPlugin[] telescopeControlPlugins;
+        private ITelescopeControlPlugin[] telescopeControlPlugins;
 
         // notice flag
         private const int NOTICE_MASK_IS_EXPOSING = 1;
@@ -433,18 +433,18 @@ namespace com.bridenia.iAG
         private int numberOfTelescopeControlPlugin;
 
         // iAG Plugin GraphControl 
-        private com.bridenia.iAG.Graph.IGraphPlugin[] graphPlugins;
+        private IGraphPlugin[] graphPlugins;
         private int numberOfGraphPlugin;
 
         // iAG Plugin ProcessingFilter 
-        private  com.bridenia.iAG.ProcessingFilter.IProcessingFilterPlugin[] processingFilterPlugins;
+        private  IProcessingFilterPlugin[] processingFilterPlugins;
 
         // plugin Skip Control for Adusting Max(x,y)
         private bool isSkipControl;
 
         // CaptureDevice PlugIns
-        com.bridenia.iAG.IO.ICaptureDevicePlugin[] captureDevicePlugins;
-        com.bridenia.iAG.IO.ICaptureDevicePlugin activeCaptureDevice;
+        ICaptureDevicePlugin[] captureDevicePlugins;
+        ICaptureDevicePlugin activeCaptureDevice;
         private int numberOfCaptureDevicePlugin;
         private int numberOfActiveCaptureDevice;
         private bool isCaptureDeviceSync;
@@ -453,7 +453,7 @@ namespace com.bridenia.iAG
         private bool isPreview;
 
         // iAG Plugin FocuserControl
-        private com.bridenia.iAG.IO.IFocuserControlPlugin[] focuserControlPlugins;
+        private IFocuserControlPlugin[] focuserControlPlugins;
         private int numberOfFocuserControlPlugin;
 
         // generic variable

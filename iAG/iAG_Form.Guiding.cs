@@ -512,7 +512,7 @@ namespace com.bridenia.iAG
 			FormConfig fc = new FormConfig(this, isEnableGuide);
 			fc.ShowDialog();
 			fc.Dispose();
-			com.bridenia.iAG.Properties.Settings.Default.IsDoneUpdated = true;
+			Properties.Settings.Default.IsDoneUpdated = true;
 			if (!buttonGuide.Enabled)
 			{
 				//there should be reflected if control config should be changed. but Graph config should not be reflected for GUI.
@@ -553,7 +553,7 @@ namespace com.bridenia.iAG
 				toolStripStatusLabelTelescopeControl.Text = telescopeControlPlugins[numberOfTelescopeControlPlugin].Name;
 
 				timer1.Interval = timerInterval;
-				maxFrameCounterValue = (int)System.Math.Pow(2, maxFrameCounter);
+				maxFrameCounterValue = (int)Math.Pow(2, maxFrameCounter);
 				frameCounter = 1;
 
 				calibrationParameter.ThresholdPixelPlus256 = (int)(calibrationParameter.ThresholdPixel * 91);

@@ -95,7 +95,7 @@ namespace com.bridenia.iAG
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			string userConfigPathName = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+			string userConfigPathName = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
 			iAGUserConfigPathName = userConfigPathName.Substring(0, userConfigPathName.LastIndexOf("\\") + 1);
 			// mutex lock
 			usbioLock = 0;
@@ -144,7 +144,7 @@ namespace com.bridenia.iAG
 				int pluginCount = 0;
 				for(int i = 0; i < plugins.Length; i++)
 				{
-					enabledTCPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+					enabledTCPluginDll.Add(Path.GetFileName(plugins[i].Location));
 					try
 					{
 						tcpList.Add((ITelescopeControlPlugin)plugins[i].CreateInstance());
@@ -154,10 +154,10 @@ namespace com.bridenia.iAG
 					{
 						if(isLoggingEnable )
 						{
-							logger.Warn("Failed to initialize TelescopeControl Plugin:"+System.IO.Path.GetFileName(plugins[i].Location)+":"+e.Message);
+							logger.Warn("Failed to initialize TelescopeControl Plugin:"+Path.GetFileName(plugins[i].Location)+":"+e.Message);
 						}
 						enabledTCPluginDll.RemoveAt(enabledTCPluginDll.Count - 1);
-						disabledTCPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+						disabledTCPluginDll.Add(Path.GetFileName(plugins[i].Location));
 						// whole creation is failed;
 						if(tcpList.Count == pluginCount + 1)
 						{
@@ -264,7 +264,7 @@ namespace com.bridenia.iAG
 				int pluginCount = 0;
 				for(int i = 0; i < plugins.Length; i++)
 				{
-					enabledECPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+					enabledECPluginDll.Add(Path.GetFileName(plugins[i].Location));
 					try
 					{
 						ecList.Add((IExposureControlPlugin)plugins[i].CreateInstance());
@@ -274,10 +274,10 @@ namespace com.bridenia.iAG
 					{
 						if(isLoggingEnable )
 						{
-							logger.Warn("Failed to initialize ExposureControl Plugin:"+System.IO.Path.GetFileName(plugins[i].Location)+":"+e.Message);
+							logger.Warn("Failed to initialize ExposureControl Plugin:"+Path.GetFileName(plugins[i].Location)+":"+e.Message);
 						}
 						enabledECPluginDll.RemoveAt(enabledECPluginDll.Count - 1);
-						disabledECPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+						disabledECPluginDll.Add(Path.GetFileName(plugins[i].Location));
 						// whole creation is failed;
 						if(ecList.Count == pluginCount + 1)
 						{
@@ -310,7 +310,7 @@ namespace com.bridenia.iAG
 				int pluginCount = 0;
 				for(int i = 0; i < plugins.Length; i++)
 				{
-					enabledFCPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+					enabledFCPluginDll.Add(Path.GetFileName(plugins[i].Location));
 					try
 					{
 						fcList.Add((IFocuserControlPlugin)plugins[i].CreateInstance());
@@ -320,10 +320,10 @@ namespace com.bridenia.iAG
 					{
 						if(isLoggingEnable )
 						{
-							logger.Warn("Failed to initialize FocuserControl Plugin:"+System.IO.Path.GetFileName(plugins[i].Location)+":"+e.Message);
+							logger.Warn("Failed to initialize FocuserControl Plugin:"+Path.GetFileName(plugins[i].Location)+":"+e.Message);
 						}
 						enabledFCPluginDll.RemoveAt(enabledFCPluginDll.Count - 1);
-						disabledFCPluginDll.Add(System.IO.Path.GetFileName(plugins[i].Location));
+						disabledFCPluginDll.Add(Path.GetFileName(plugins[i].Location));
 						// whole creation is failed;
 						if(fcList.Count == pluginCount + 1)
 						{
@@ -352,18 +352,18 @@ namespace com.bridenia.iAG
 			if(isDecDisable)
 			{
 				// set label
-				labelDECPlusSpeedValue.BackColor = System.Drawing.SystemColors.ControlText;
-				labelDECMinusSpeedValue.BackColor = System.Drawing.SystemColors.ControlText;
-				labelDECPlusSpeedValue.ForeColor = System.Drawing.SystemColors.Control;
-				labelDECMinusSpeedValue.ForeColor = System.Drawing.SystemColors.Control;
+				labelDECPlusSpeedValue.BackColor = SystemColors.ControlText;
+				labelDECMinusSpeedValue.BackColor = SystemColors.ControlText;
+				labelDECPlusSpeedValue.ForeColor = SystemColors.Control;
+				labelDECMinusSpeedValue.ForeColor = SystemColors.Control;
 			}
 			if(isRaDisable)
 			{
 				// set label
-				labelRAPlusSpeedValue.BackColor = System.Drawing.SystemColors.ControlText;
-				labelRAMinusSpeedValue.BackColor = System.Drawing.SystemColors.ControlText;
-				labelRAPlusSpeedValue.ForeColor = System.Drawing.SystemColors.Control;
-				labelRAMinusSpeedValue.ForeColor = System.Drawing.SystemColors.Control;
+				labelRAPlusSpeedValue.BackColor = SystemColors.ControlText;
+				labelRAMinusSpeedValue.BackColor = SystemColors.ControlText;
+				labelRAPlusSpeedValue.ForeColor = SystemColors.Control;
+				labelRAMinusSpeedValue.ForeColor = SystemColors.Control;
 			}
 			// frame init
 			maxFrameCounterValue = (int)(Math.Pow(2, maxFrameCounter));
@@ -418,10 +418,10 @@ namespace com.bridenia.iAG
 					{
 						if(isLoggingEnable )
 						{
-								logger.Warn("Failed to initialize CaptureDevice Plugin:"+System.IO.Path.GetFileName(plugins[i].Location)+":"+e.Message);
+								logger.Warn("Failed to initialize CaptureDevice Plugin:"+Path.GetFileName(plugins[i].Location)+":"+e.Message);
 						}
 						isInit = false;
-						captureDevicePluginDisabledList.Add(System.IO.Path.GetFileName(plugins[i].Location));
+						captureDevicePluginDisabledList.Add(Path.GetFileName(plugins[i].Location));
 						// whole creation is failed;
 						if(cdpList.Count == pluginCount + 1)
 						{
@@ -436,7 +436,7 @@ namespace com.bridenia.iAG
 					{
 						deviceNameList.AddRange(cdpList[pluginCount].DeviceNameList);
 						deviceCountList.Add(cdpList[pluginCount].DeviceCount);
-						captureDevicePluginEnabledList.Add(System.IO.Path.GetFileName(plugins[i].Location));
+						captureDevicePluginEnabledList.Add(Path.GetFileName(plugins[i].Location));
 					}
 					pluginCount++;
 				}
