@@ -493,12 +493,8 @@ namespace com.bridenia.iAG {
 						logger.Info("Calibartion is finished");
 					}
 
-					bool flag;
-
 					if (isStartGuideAfterCalibration == true) {
-						flag = StartToGuide(targetGeoX256, targetGeoY256);
-
-						if (flag) {
+						if (StartToGuide(targetGeoX256, targetGeoY256)) {
 							if (isLoggingEnable){
 								logger.Info("Suceeded to Start Guiding.");
 							}
