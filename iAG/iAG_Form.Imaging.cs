@@ -38,8 +38,8 @@ namespace com.bridenia.iAG {
 				Bitmap bmp = activeCaptureDevice.Capture(isEndOfTurn);
 				Byte[] rgb = VideoCapture.BitmapToByteArray(bmp);
 
-				int tempLength = bmp.Width;
-				int offsetXPlusLength = bmp.Height;
+				int imageWidth = bmp.Width;
+				int imageHeight = bmp.Height;
 
 				bmp.Dispose();
 
@@ -161,7 +161,7 @@ namespace com.bridenia.iAG {
 							}
 						}
 
-						long x = imageMatrixSize * frameCounter;
+						long frameOffset = imageMatrixSize * frameCounter;
 						for (long i = rgb.Length - 4; i >= 0; i -= 4)
 						{
 							if (sysStatus != STATUS_GET_DARK_FRAME && isUseDarkSubtraction && !isNeedPreScanInReady)
@@ -177,8 +177,8 @@ namespace com.bridenia.iAG {
 							}
 
 							long tmpPointer = i >> 2;
-							rgbMovingAverageArray[tmpPointer] += ((rgb[i + 1] << 8) - rgbMovingAverageArray[tmpPointer + x]) >> maxFrameCounter;
-							rgbMovingAverageArray[tmpPointer + x] = rgb[i + 1] << 8;
+							rgbMovingAverageArray[tmpPointer] += ((rgb[i + 1] << 8) - rgbMovingAverageArray[tmpPointer + frameOffset]) >> maxFrameCounter;
+							rgbMovingAverageArray[tmpPointer + frameOffset] = rgb[i + 1] << 8;
 							long rgbMa = rgbMovingAverageArray[tmpPointer] >> 8;
 							if (rgbMa - threshold > 0 || sysStatus == STATUS_GET_DARK_FRAME)
 							{
@@ -246,7 +246,7 @@ namespace com.bridenia.iAG {
 									if (isEndOfTurn)
 									{
 										statusCaptureToFile = STATUS_DARK_CAPTURE_AFTER;
-										darkBitmap = VideoCapture.ByteArrayToBitmap(rgb, tempLength, offsetXPlusLength);
+										darkBitmap = VideoCapture.ByteArrayToBitmap(rgb, imageWidth, imageHeight);
 										darkRgbValue = VideoCapture.BitmapToByteArray(darkBitmap);
 									}
 									break;
@@ -277,10 +277,10 @@ namespace com.bridenia.iAG {
 						//矩形エリア内で平均値取り
 						//光量計算領域から平均値を求める。
 
-						int isec = targetGeoX - guideWidth << 2;		// x - width
-						int jsec = targetGeoX + guideWidth << 2;		// x + width
-						int isecEnd = (targetGeoY - guideWidth) * IMAGE_WIDTH << 2;	// y - width
-						int jsecEnd = (targetGeoY + guideWidth) * IMAGE_WIDTH << 2;	// y + width
+						int xStart = targetGeoX - guideWidth << 2;		// x - width
+						int xEnd = targetGeoX + guideWidth << 2;		// x + width
+						int yStart = (targetGeoY - guideWidth) * IMAGE_WIDTH << 2;	// y - width
+						int yEnd = (targetGeoY + guideWidth) * IMAGE_WIDTH << 2;	// y + width
 
 						if (isNeedPreScanInGuide)
 						{
@@ -292,9 +292,9 @@ namespace com.bridenia.iAG {
 							int highestBrightness = 0;
 							int lowestBrightness = 255;
 							int targetBrightnessSum = 0;
-							for (int i = isec; i <= jsec; i += 4)
+							for (int i = xStart; i <= xEnd; i += 4)
 							{
-								for (int j = isecEnd; j <= jsecEnd; j += 2560)
+								for (int j = yStart; j <= yEnd; j += 2560)
 								{
 									if (isUseDarkSubtraction)
 									{
@@ -312,7 +312,7 @@ namespace com.bridenia.iAG {
 
 									if (isUseMedianFilter)
 									{
-										if (i == isec || i == jsec || j == isecEnd || j == jsecEnd)
+										if (i == xStart || i == xEnd || j == yStart || j == yEnd)
 										{
 											rgbTmpPreScan[i + j + 1] = rgb[i + j + 1];
 										}
@@ -330,7 +330,7 @@ namespace com.bridenia.iAG {
 									}
 									else if (isUseGaussianFilter)
 									{
-										if (i == isec || i == jsec || j == isecEnd || j == jsecEnd)
+										if (i == xStart || i == xEnd || j == yStart || j == yEnd)
 										{
 											rgbTmpPreScan[i + j + 1] = rgb[i + j + 1];
 										}
@@ -386,9 +386,9 @@ namespace com.bridenia.iAG {
 						}
 
 						//矩形エリアに該当する光量値を0にして、結果を格納するRGB値を０クリア
-						for (int i = isec; i <= jsec; i += 4)
+						for (int i = xStart; i <= xEnd; i += 4)
 						{
-							for (int j = isecEnd; j <= jsecEnd; j += 2560)
+							for (int j = yStart; j <= yEnd; j += 2560)
 							{
 								if(isUseDarkSubtraction && !isNeedPreScanInGuide)
 								{
@@ -445,10 +445,10 @@ namespace com.bridenia.iAG {
 						//炉心演算
 
 						//測光エリア
-						int isec = targetGeoX - guideWidth << 2;		// x - width
-						int jsec = targetGeoX + guideWidth << 2;		// x + width
-						int isecEnd = (targetGeoY - guideWidth) * IMAGE_WIDTH << 2;	// y - width
-						int jsecEnd = (targetGeoY + guideWidth) * IMAGE_WIDTH << 2;	// y + width
+						int xStart = targetGeoX - guideWidth << 2;		// x - width
+						int xEnd = targetGeoX + guideWidth << 2;		// x + width
+						int yStart = (targetGeoY - guideWidth) * IMAGE_WIDTH << 2;	// y - width
+						int yEnd = (targetGeoY + guideWidth) * IMAGE_WIDTH << 2;	// y + width
 
 						//2013-12-7 排他制御を行わない（重み付けに利用しているため影響なしと判断）
 
@@ -462,9 +462,9 @@ namespace com.bridenia.iAG {
 							int highestBrightness = 0;
 							int lowestBrightness = 255;
 							int targetBrightnessSum = 0;
-							for (int i = isec; i <= jsec; i += 4)
+							for (int i = xStart; i <= xEnd; i += 4)
 							{
-								for (int j = isecEnd; j <= jsecEnd; j += 2560)
+								for (int j = yStart; j <= yEnd; j += 2560)
 								{
 									if (isUseDarkSubtraction)
 									{
@@ -482,7 +482,7 @@ namespace com.bridenia.iAG {
 
 									if (isUseMedianFilter)
 									{
-										if (i == isec || i == jsec || j == isecEnd || j == jsecEnd)
+										if (i == xStart || i == xEnd || j == yStart || j == yEnd)
 										{
 											rgbTmpPreScan[i + j + 1] = rgb[i + j + 1];
 										}
@@ -500,7 +500,7 @@ namespace com.bridenia.iAG {
 									}
 									else if (isUseGaussianFilter)
 									{
-										if (i == isec || i == jsec || j == isecEnd || j == jsecEnd)
+										if (i == xStart || i == xEnd || j == yStart || j == yEnd)
 										{
 											rgbTmpPreScan[i + j + 1] = rgb[i + j + 1];
 										}
@@ -555,9 +555,9 @@ namespace com.bridenia.iAG {
 							}
 						}
 
-						for (int i = isec; i <= jsec; i += 4)
+						for (int i = xStart; i <= xEnd; i += 4)
 						{
-							for (int j = isecEnd; j <= jsecEnd; j += 2560)
+							for (int j = yStart; j <= yEnd; j += 2560)
 							{
 								if (isUseDarkSubtraction && !isNeedPreScanInGuide)
 								{
@@ -600,7 +600,7 @@ namespace com.bridenia.iAG {
 					}
 
 					Image shownImage = pictureBox1.Image;
-					pictureBox1.Image = VideoCapture.ByteArrayToBitmap(rgb, tempLength, offsetXPlusLength);
+					pictureBox1.Image = VideoCapture.ByteArrayToBitmap(rgb, imageWidth, imageHeight);
 					if (shownImage != null) shownImage.Dispose();
 
 					switch (sysStatus) {
@@ -635,12 +635,12 @@ namespace com.bridenia.iAG {
 				Byte[] rgb = VideoCapture.BitmapToByteArray(focusAssistBitmap);
 				focusAssistBitmap.Dispose();
 				graphicsFromImage.Dispose();
-				long x = imageMatrixSize * frameCounter;
+				long frameOffset = imageMatrixSize * frameCounter;
 				for (long i = rgb.Length - 4; i >= 0; i -= 4)
 				{
 					long tmpPointer = i >> 2;
-					rgbMovingAverageArray[tmpPointer] += ((rgb[i + 1] << 8) - rgbMovingAverageArray[tmpPointer + x]) >> maxFrameCounter;
-					rgbMovingAverageArray[tmpPointer + x] = rgb[i + 1] << 8;
+					rgbMovingAverageArray[tmpPointer] += ((rgb[i + 1] << 8) - rgbMovingAverageArray[tmpPointer + frameOffset]) >> maxFrameCounter;
+					rgbMovingAverageArray[tmpPointer + frameOffset] = rgb[i + 1] << 8;
 					long rgbMa = rgbMovingAverageArray[tmpPointer] >> 8;
 					if (rgbMa - threshold > 0)
 					{
