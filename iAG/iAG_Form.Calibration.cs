@@ -591,9 +591,9 @@ namespace com.bridenia.iAG {
 		private int calcRaCalibration(Int64[] calGeometryX256Array, Int64[] calGeometryY256Array, Int64[] calTimeArray, int calibrationRaTimeSec) {
 			double rotateAngleRad;
 
-			int ra_plus_num = calGeometryX256Array.Length;
-			int ra_minus_num = calGeometryY256Array.Length;
-			if (ra_plus_num < 3 || ra_minus_num < 3) {
+			int xCount = calGeometryX256Array.Length;
+			int yCount = calGeometryY256Array.Length;
+			if (xCount < 3 || yCount < 3) {
 				return -1;
 			}
 

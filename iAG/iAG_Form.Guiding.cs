@@ -27,9 +27,9 @@ namespace com.bridenia.iAG
 			{
 				if (isEnableMetcalfGuide)
 				{
-					long sp = gsw.ElapsedMilliseconds;
-					targetGeoX256 = (long)(startTargetX256 + metcalfRaSpeedmsec * sp);
-					targetGeoY256 = (long)(startTargetY256 + metcalfDecSpeedmsec * sp);
+					long elapsedMsec = gsw.ElapsedMilliseconds;
+					targetGeoX256 = (long)(startTargetX256 + metcalfRaSpeedmsec * elapsedMsec);
+					targetGeoY256 = (long)(startTargetY256 + metcalfDecSpeedmsec * elapsedMsec);
 					// ターゲットが画像の端を超えないようにする。
 					if (targetGeoX256 > checkWidth << 8 && targetGeoX256 < IMAGE_WIDTH - checkWidth << 8 && targetGeoY256 > checkWidth << 8 && targetGeoY256 < IMAGE_HIGHT - checkWidth << 8)
 					{
@@ -236,18 +236,18 @@ namespace com.bridenia.iAG
 		{
 			int returnDecCorrect = 0;
 			int reverseFactor;
-			double plusSpeed;
+			double speed;
 			if ((dY256 > calibrationParameter.ThresholdPixelPlus256) && (!calibrationParameter.IsDecMinusDisble))
 			{
 				if (isDecReverse)
 				{
 					reverseFactor = 1;
-					plusSpeed = calibrationParameter.DecPlusSpeed;
+					speed = calibrationParameter.DecPlusSpeed;
 				}
 				else
 				{
 					reverseFactor = -1;
-					plusSpeed = calibrationParameter.DecMinusSpeed;
+					speed = calibrationParameter.DecMinusSpeed;
 				}
 				switch (guideMode)
 				{
@@ -257,7 +257,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//ここは間隔で移動距離に応じて動き変える動き
-						decCorrect = (int)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10 / plusSpeed);
+						decCorrect = (int)(reverseFactor * Math.Abs(dY256) * variableModeEffectiveDECRatio * 10 / speed);
 						break;
 					default:
 						decCorrect = correctShift * reverseFactor;
@@ -320,18 +320,18 @@ namespace com.bridenia.iAG
 		{
 			int returnRaCorrect = 0;
 			int reverseFactor;
-			double plusSpeed;
+			double speed;
 			if (dX256 > calibrationParameter.ThresholdPixelPlus256)
 			{
 				if (isRaReverse)
 				{
 					reverseFactor = 1;
-					plusSpeed = calibrationParameter.RaPlusSpeed;
+					speed = calibrationParameter.RaPlusSpeed;
 				}
 				else
 				{
 					reverseFactor = -1;
-					plusSpeed = calibrationParameter.RaMinusSpeed;
+					speed = calibrationParameter.RaMinusSpeed;
 				}
 				switch (guideMode)
 				{
@@ -339,7 +339,7 @@ namespace com.bridenia.iAG
 						raCorrect = correctShift * reverseFactor;
 						break;
 					case (int)GuideModeType.FLEXIBLE:
-						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / plusSpeed);
+						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / speed);
 						break;
 					default:
 						raCorrect = correctShift * reverseFactor;
@@ -361,12 +361,12 @@ namespace com.bridenia.iAG
 				if (isRaReverse)
 				{
 					reverseFactor = -1;
-					plusSpeed = calibrationParameter.RaMinusSpeed;
+					speed = calibrationParameter.RaMinusSpeed;
 				}
 				else
 				{
 					reverseFactor = 1;
-					plusSpeed = calibrationParameter.RaPlusSpeed;
+					speed = calibrationParameter.RaPlusSpeed;
 				}
 
 				switch (guideMode)
@@ -377,7 +377,7 @@ namespace com.bridenia.iAG
 						break;
 					case (int)GuideModeType.FLEXIBLE:
 						//移動距離に応じて動きを変える
-						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / plusSpeed);
+						raCorrect = (int)(reverseFactor * Math.Abs(dX256) * variableModeEffectiveRatio * 10 / speed);
 						break;
 					default:
 						raCorrect = correctShift * reverseFactor;
