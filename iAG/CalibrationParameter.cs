@@ -5,7 +5,6 @@ namespace com.bridenia.iAG
 {
     /// <summary>
     /// 	キャリブレーションパラメータ格納クラス
-	//		CalibrationParameter に相当
     /// </summary>
 	[Serializable()]
 

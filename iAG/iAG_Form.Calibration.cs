@@ -220,7 +220,6 @@ namespace com.bridenia.iAG {
 				y256tmp += yDivVal;
 			}
 
-			//Task525MC/Task2MC
 			x = centerX << 8;
 			y = centerY << 8;
 			targetArray[80] = (((x + gWidth * 256) >> 8) + (centerY * IMAGE_WIDTH)) << 2;
@@ -358,7 +357,7 @@ namespace com.bridenia.iAG {
 						logger.Debug("Calibration Start Point:(RA,DEC)=" + targetGeoX256.ToString() + "," + targetGeoY256.ToString());
 					}
 					
-					//Next Stage(150722)
+					//Next Stage
 					statusCalibrationStage = STAGE_CALIBRATION_RA_DIRECTION_DETECT;
 
 					//to notice TimeRemaining
@@ -368,7 +367,7 @@ namespace com.bridenia.iAG {
 					}
 
 
-					retryCounter = 0;//150730
+					retryCounter = 0;
 
 					return;
 
@@ -441,7 +440,7 @@ namespace com.bridenia.iAG {
 						calcDecCalibration(calibrationGeoX, calibrationGeoY, calibrationTimeArray, calibrationTimeDec);
 					}
 
-					calcTargetLineGeometry();//150710
+					calcTargetLineGeometry();
 					DrawLabelParameters();
 
 
@@ -597,7 +596,6 @@ namespace com.bridenia.iAG {
 				return -1;
 			}
 
-			//(150714)Task3A
 			Int64 x1 = (calGeometryX256Array[1] + calGeometryX256Array[3]) >> 1;
 			Int64 y1 = (calGeometryY256Array[1] + calGeometryY256Array[3]) >> 1;
 			Int64 x2 = calGeometryX256Array[2];
