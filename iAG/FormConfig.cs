@@ -208,7 +208,7 @@ namespace com.bridenia.iAG
                 double threshold = (double)this.trackBarThresholdPixel.Value / 10;
                 for (int i = 100; i <= 600; i += 50)
                 {
-                    this.comboBoxWarningRatio.Items.Add(i.ToString() + "% (" + ((double)threshold * (double)i / 100).ToString("F") + "px)");
+                    this.comboBoxWarningRatio.Items.Add(i.ToString() + "% (" + (threshold * i / 100).ToString("F") + "px)");
                 }
                 this.comboBoxWarningRatio.SelectedIndex = objIndex;
                 if (!iAGF.IsEnableWarnGuide)
@@ -330,9 +330,9 @@ namespace com.bridenia.iAG
             iAGF.IsEnableMetcalfGuide = this.checkBoxIsUseMetcalfGuide.Checked;
             double temp;
             double.TryParse(this.textBoxMetcalfRaSpeed.Text, out temp);
-            iAGF.MetcalfRaSpeed = (double)temp;
+            iAGF.MetcalfRaSpeed = temp;
             double.TryParse(this.textBoxMetcalfDecSpeed.Text, out temp);
-            iAGF.MetcalfDecSpeed = (double)temp;
+            iAGF.MetcalfDecSpeed = temp;
             iAGF.IsDEC1WayDisableInMetcalf = this.checkBoxIsDec1WayInMetaclfMethod.Checked;
 
             if (this.radioButtonDisableMinus.Checked)
@@ -822,7 +822,7 @@ namespace com.bridenia.iAG
             double threshold = (double)this.trackBarThresholdPixel.Value / 10;
             for (int i = 100; i <= 600; i += 50)
             {
-                this.comboBoxWarningRatio.Items.Add(i.ToString() + "% (" + ((double)threshold * (double)i / 100).ToString("F") + "px)");
+                this.comboBoxWarningRatio.Items.Add(i.ToString() + "% (" + (threshold * i / 100).ToString("F") + "px)");
             }
             this.comboBoxWarningRatio.SelectedIndex = objIndex;
         }
