@@ -146,7 +146,7 @@ namespace com.bridenia.iAG
             comboBoxGraphPlugin.Items.Clear();
             if (grPlugins.Length > 0)
             {
-                foreach (com.bridenia.iAG.Graph.IGraphPlugin grp in grPlugins)
+                foreach (Graph.IGraphPlugin grp in grPlugins)
                 {
                     comboBoxGraphPlugin.Items.Add(grp.FullName);
                 }
@@ -224,7 +224,7 @@ namespace com.bridenia.iAG
             this.comboBoxTelescopeControlPlugins.Items.Clear();
             if (this.tcPlugins.Length > 0)
             {
-                foreach (com.bridenia.iAG.IO.ITelescopeControlPlugin tcp in this.tcPlugins)
+                foreach (IO.ITelescopeControlPlugin tcp in this.tcPlugins)
                 {
                     this.comboBoxTelescopeControlPlugins.Items.Add(tcp.FullName);
                 }
@@ -238,7 +238,7 @@ namespace com.bridenia.iAG
             this.comboBoxExposureControlPlugin.Items.Clear();
             if (this.exPlugins.Length > 0)
             {
-                foreach (com.bridenia.iAG.IO.IExposureControlPlugin exp in this.exPlugins)
+                foreach (IO.IExposureControlPlugin exp in this.exPlugins)
                 {
                     this.comboBoxExposureControlPlugin.Items.Add(exp.FullName);
                 }
@@ -258,7 +258,7 @@ namespace com.bridenia.iAG
             {
                 exposureTimeArray = new int[8] { 60, 90, 120, 180, 300, 600, 900, 1200 };
             }
-            System.Windows.Forms.TextBox[] etba = { textBoxExpTime1, textBoxExpTime2, textBoxExpTime3, textBoxExpTime4, textBoxExpTime5, textBoxExpTime6, textBoxExpTime7, textBoxExpTime8 };
+            TextBox[] etba = { textBoxExpTime1, textBoxExpTime2, textBoxExpTime3, textBoxExpTime4, textBoxExpTime5, textBoxExpTime6, textBoxExpTime7, textBoxExpTime8 };
 
             for (int i = 0; i < 8; i++)
             {
@@ -468,7 +468,7 @@ namespace com.bridenia.iAG
             return (true);
         }
 
-        private void textBoxExpTime1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void textBoxExpTime1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 0x08))
             {
@@ -593,7 +593,7 @@ namespace com.bridenia.iAG
            try
             {
               string soundfile = iAG_Form.iAGPathName + "\\sounds\\" + this.comboBoxSoundStyle.SelectedItem+"\\"+soundFiles[this.comboBoxSoundAnnouncement.SelectedIndex];
-                if (System.IO.File.Exists(soundfile))
+                if (File.Exists(soundfile))
                 {
                     System.Media.SoundPlayer player = new System.Media.SoundPlayer(soundfile);
                     player.PlaySync();
