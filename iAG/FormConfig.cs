@@ -42,7 +42,7 @@ namespace com.bridenia.iAG
             if (iAGF.IsSyncCaptureDevice)
             {
                 trackBarInterval.Enabled = false;
-                labelTimerIntervalValue.Text = 250.ToString();
+                labelTimerIntervalValue.Text = iAG_Form.TIMER_INTERVAL_IN_SYNC_CAPTURE_DEVICE.ToString();
                 labelTimerInterval.Enabled = false;
                 labelTimerIntervalValue.Enabled = false;
                 labelTimerIntervalUnit.Enabled = false;
