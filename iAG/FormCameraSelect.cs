@@ -147,7 +147,7 @@ namespace com.bridenia.iAG
             {
                 if(this.iAGF.IsLoggingEnable)
                 {
-                    this.iAGF.Logging(PluginHost.Loglevel.Warning, "Stopping iAG 0.9.2 beta1");
+                    this.iAGF.Logging(Loglevel.Warning, "Stopping iAG 0.9.2 beta1");
                 }
                 Environment.Exit(1);
             }
