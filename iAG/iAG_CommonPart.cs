@@ -502,18 +502,18 @@ namespace com.bridenia.iAG
 
         private void textBoxSpeed_TextChanged(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.TextBox obj = (System.Windows.Forms.TextBox)sender;
-            double r;
-            if (double.TryParse(obj.Text, out r))
+            System.Windows.Forms.TextBox tBox = (System.Windows.Forms.TextBox)sender;
+            double speed;
+            if (double.TryParse(tBox.Text, out speed))
             {
-                if (r <= 0)
+                if (speed <= 0)
                 {
-                    obj.Text = "1";
+                    tBox.Text = "1";
                 }
             }
             else
             {
-                obj.Text = "1";
+                tBox.Text = "1";
             }
         }
 
